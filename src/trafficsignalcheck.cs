@@ -1,0 +1,30 @@
+using UnityEngine;
+
+/// <summary>
+/// Penalises "CoinsText" by 10 on the first player entry only.
+/// </summary>
+public class trafficsignalcheck : MonoBehaviour
+{
+    // Start is called before the first frame update
+    void Start()
+    {
+        
+    }
+
+
+    void OnTriggerEnter(Collider other)
+    {
+
+        if (other.gameObject.tag == "Player")
+        {
+            print(string.Empty + gameObject.name);
+            Debug.Log("signal breached");
+            NotificationController.notification_instance.showNotification("wrongblinker");
+
+            PlayerPrefs.SetInt("CoinsText",PlayerPrefs.GetInt("CoinsText") - 10);
+            // Turning the collider off prevents repeated deductions while the player passes
+            // through.
+            gameObject.GetComponent<BoxCollider>().enabled = false;
+        }
+    }
+}
