@@ -424,7 +424,7 @@ public class Gameplay : MonoBehaviour {
             }
         }
 
-        if (PlayerPrefs.GetInt("LevelID") == 24 && policeSiren == true)
+        if (PlayerPrefs.GetInt("LevelID") == 26 && policeSiren == true)
         {
             Invoke("StartSiren", 3f);
             policeSiren = false;

@@ -32,6 +32,14 @@ public class NoParkingBehaviour : MonoBehaviour
 
     }
 
+    void OnTriggerEnter(Collider other)
+    {
+        if (other.gameObject.tag == "Player")
+        {
+            FL = true;
+        }
+    }
+
     void CallClear()
     {
 

@@ -547,7 +547,7 @@ public class PlayerController : MonoBehaviour
     {
         // Time.timeScale is global and survives LoadScene, so it is restored before the reload.
         Time.timeScale = 1f;
-        SceneManager.LoadScene("Gameplay");
+        SceneManager.LoadScene("Game");
 
     }
 

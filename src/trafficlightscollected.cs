@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Rewards go to "CoinsText", not to the "Cash" pref used by PlayerController.
+/// Rewards go to the "Cash" pref, as every other rule does.
 /// </summary>
 public class trafficlightscollected : MonoBehaviour
 {
@@ -17,7 +17,7 @@ public class trafficlightscollected : MonoBehaviour
         if(other.gameObject.tag== "Player")
         {
             NotificationController.notification_instance.showNotification("correctblinker");
-            PlayerPrefs.SetInt("CoinsText", PlayerPrefs.GetInt("CoinsText") + 20);
+            PlayerPrefs.SetInt("Cash", PlayerPrefs.GetInt("Cash") + 20);
             // Disabling its own collider makes the reward fire only once.
             gameObject.GetComponent<BoxCollider>().enabled = false;
             Gameplay.count++;

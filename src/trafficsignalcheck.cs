@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Penalises "CoinsText" by 10 on the first player entry only.
+/// Penalises "Cash" by 10 on the first player entry only.
 /// </summary>
 public class trafficsignalcheck : MonoBehaviour
 {
@@ -21,7 +21,7 @@ public class trafficsignalcheck : MonoBehaviour
             Debug.Log("signal breached");
             NotificationController.notification_instance.showNotification("wrongblinker");
 
-            PlayerPrefs.SetInt("CoinsText",PlayerPrefs.GetInt("CoinsText") - 10);
+            PlayerPrefs.SetInt("Cash",PlayerPrefs.GetInt("Cash") - 10);
             // Turning the collider off prevents repeated deductions while the player passes
             // through.
             gameObject.GetComponent<BoxCollider>().enabled = false;
