@@ -4,19 +4,272 @@ using Xunit;
 
 public class MenuTests : Play
 {
-    [Fact]
-    public void LevelButton_LoadsTheGameWithThatLevelsCarLevelAndInstructions()
+    static void Menu()
     {
-        PlayerPrefs.SetInt("SetCar", 3);
-        Do("click level_2");
+        UnityEngine.SceneManagement.SceneManager.LoadScene("Menu");
+        Do("wait 0.02");
+    }
 
-        Assert.Equal(1, PlayerPrefs.GetInt("LevelID"));
-        Assert.Equal(1, PlayerPrefs.GetInt("TutorialKey"));
-        Assert.Equal("Game", Engine.activeScene);
-        Assert.Equal("Regular Car 4(Clone)", Car.name);
-        Assert.Equal(Obj("SpawnPoint 1").transform.position.x, Car.transform.position.x);
-        Assert.True(Active("Level 1"));
-        Assert.False(Active("Level 2"));
-        Assert.StartsWith("Lets Start Driving Test", Get<Text>("InstructionText").text);
+    [Fact]
+    public void MenuStart_UnlocksPassedLevels_OwnsFirstCars_RequestsAds_ShowsCashAndTier()
+    {
+        PlayerPrefs.SetInt("locked3", 2);
+        PlayerPrefs.SetInt("LevelID", 20);
+        PlayerPrefs.SetInt("Cash", 1234);
+        Menu();
+
+        Assert.False(Obj("LockedImg 4").activeSelf);
+        Assert.True(Get<Button>("level_4").interactable);
+        Assert.True(Obj("LockedImg 5").activeSelf);
+        Assert.False(Get<Button>("level_5").interactable);
+        Assert.Equal(1, PlayerPrefs.GetInt("Regular Car 1"));
+        Assert.Equal(1, PlayerPrefs.GetInt("Special Car 1"));
+        Assert.Equal(1, PlayerPrefs.GetInt("Heavy Car 1"));
+        Assert.Contains("Ad: interstitial requested", output.ToString());
+        Assert.Contains("Ad: banner shown", output.ToString());
+        Assert.Equal("1234", Get<Text>("CashText").text);
+        Assert.True(Active("SkilledTopBar"));
+        Assert.False(Active("BeginnerTopBar"));
+    }
+
+    [Fact]
+    public void Navigation_OpensModeSelectionLevelPanelsGiftAndSettings()
+    {
+        Do("click PlayBtnFunction");
+        Assert.True(Active("ModeSelectionPanel"));
+        Assert.False(Active("MenuPanel"));
+
+        Do("click proMode");
+        Assert.True(Active("ProLevelsPanel"));
+        Assert.False(Active("ModeSelectionPanel"));
+
+        Do("click GiftFunction", "click SettingsFunction");
+        Assert.True(Active("GiftPanel"));
+        Assert.True(Active("OptionsPanel"));
+    }
+
+    [Fact]
+    public void BackOrExit_GoesBackFromEachPanel_AndQuitsFromTheMenu()
+    {
+        string[] levelModes = { "beginnerMode", "skilledMode", "proMode" };
+        foreach (string mode in levelModes)
+        {
+            Do("click PlayBtnFunction", "click " + mode, "click rightForLevels", "click back_OR_exit");
+            Assert.True(Active("ModeSelectionPanel"));
+            Assert.True(Obj("beginerPanel1").activeSelf && Obj("skillPanel1").activeSelf && Obj("proPanel1").activeSelf);
+            Do("click back_OR_exit");
+            Assert.True(Active("MenuPanel"));
+            Assert.False(Active("ModeSelectionPanel"));
+        }
+        foreach (string open in new[] { "GiftFunction", "SettingsFunction", "Buycars_GarageFunction" })
+        {
+            Do("click " + open, "click back_OR_exit");
+            Assert.True(Active("MenuPanel"));
+            Assert.False(Active("GiftPanel") || Active("OptionsPanel") || Active("GaragePanel"));
+        }
+        Assert.False(Engine.quit);
+
+        Do("click back_OR_exit");
+        Assert.True(Engine.quit);
+    }
+
+    [Fact]
+    public void LevelPages_PageThroughEachModesPanels()
+    {
+        Do("click PlayBtnFunction", "click beginnerMode", "click rightForLevels");
+        Assert.True(Active("beginerPanel2"));
+        Assert.False(Active("beginerPanel1"));
+        Do("click rightForLevels", "click rightForLevels");
+        Assert.True(Active("beginerPanel3"));
+        Do("click leftForLevels");
+        Assert.True(Active("beginerPanel2"));
+        Do("click leftForLevels");
+        Assert.True(Active("beginerPanel1"));
+
+        Do("click back_OR_exit", "click proMode", "click rightForLevels");
+        Assert.True(Active("proPanel2"));
+        Do("click leftForLevels");
+        Assert.True(Active("proPanel1"));
+        Assert.False(Active("proPanel2"));
+    }
+
+    [Fact]
+    public void Garage_ShowsCarsByCategoryWithPriceAndLockState()
+    {
+        Do("click Buycars_GarageFunction");
+        Assert.Equal("Regular Car 1(Clone)", MenuScript.Gari.name);
+        Assert.True(Active("SelectCarBtn"));
+
+        Do("click RightBtn");
+        Assert.Equal("Regular Car 2(Clone)", MenuScript.Gari.name);
+        Assert.Equal("2500", Get<Text>("PriceText").text);
+        Assert.True(Active("Lockimage") && Active("BuyCarBtn"));
+        Assert.Null(GameObject.Find("Regular Car 1(Clone)"));
+
+        Do("click SpecialCategory");
+        Assert.Equal("Special Car 1(Clone)", MenuScript.Gari.name);
+        Assert.Equal("4000", Get<Text>("PriceText").text);
+        Assert.Equal(8, PlayerPrefs.GetInt("CarSelected"));
+
+        Do("click HeavyCategory", "click RightBtn");
+        Assert.Equal("Heavy Car 2(Clone)", MenuScript.Gari.name);
+        Assert.Equal("10000", Get<Text>("PriceText").text);
+        Assert.Equal(22, PlayerPrefs.GetInt("CarSelected"));
+        Do("click LeftBtn");
+        Assert.Equal("Heavy Car 1(Clone)", MenuScript.Gari.name);
+        Assert.Equal("8000", Get<Text>("PriceText").text);
+
+        Do("click RegularCategory");
+        Assert.Equal("Regular Car 1(Clone)", MenuScript.Gari.name);
+        Assert.Equal("0", Get<Text>("PriceText").text);
+        Assert.False(Active("Lockimage"));
+    }
+
+    [Fact]
+    public void BuyCar_TakesThePriceAndMarksTheCarOwned()
+    {
+        PlayerPrefs.SetInt("Cash", 3000);
+        Do("click Buycars_GarageFunction", "click RightBtn", "click BuyCarFunction");
+
+        Assert.Equal(500, Cash);
+        Assert.Equal(1, PlayerPrefs.GetInt("Regular Car 2"));
+        Assert.False(Active("Lockimage"));
+        Assert.True(Active("SelectCarBtn"));
+        Assert.False(Active("BuyCarBtn"));
+    }
+
+    [Fact]
+    public void BuyCar_WithTooLittleCashChangesNothing()
+    {
+        PlayerPrefs.SetInt("Cash", 2499);
+        Do("click Buycars_GarageFunction", "click RightBtn", "click BuyCarFunction");
+
+        Assert.Equal(2499, Cash);
+        Assert.Equal(0, PlayerPrefs.GetInt("Regular Car 2"));
+        Assert.True(Active("Lockimage"));
+        Assert.True(Active("BuyCarBtn"));
+    }
+
+    [Fact]
+    public void SelectCar_SetsTheCarGoesBackAndTheGameSpawnsIt()
+    {
+        Do("click Buycars_GarageFunction", "click SpecialCategory", "click RightBtn", "click SelectCarFunction");
+
+        Assert.Equal(9, PlayerPrefs.GetInt("SetCar"));
+        Assert.True(Active("MenuPanel"));
+        Assert.False(Active("GaragePanel"));
+        Assert.Null(GameObject.Find("Special Car 2(Clone)"));
+
+        Do("click level_3");
+        Assert.Equal("Special Car 2(Clone)", Car.name);
+    }
+
+    [Fact]
+    public void Controls_PassTheIndexAndSetTheThreeButtons()
+    {
+        Do("click SettingsFunction", "click TiltButtonFunction 1");
+        Assert.Equal(1, RCC_MobileButtons.mobileController);
+        Assert.False(Get<Button>("TiltBtn").interactable);
+        Assert.True(Get<Button>("NaviBtn").interactable && Get<Button>("SteerBtn").interactable);
+
+        Do("click SteeringButtonFunction 2");
+        Assert.Equal(2, RCC_MobileButtons.mobileController);
+        Assert.False(Get<Button>("SteerBtn").interactable);
+
+        Do("click UiButtonFunction 0");
+        Assert.Equal(0, RCC_MobileButtons.mobileController);
+        Assert.False(Get<Button>("NaviBtn").interactable);
+        Assert.True(Get<Button>("TiltBtn").interactable && Get<Button>("SteerBtn").interactable);
+    }
+
+    [Fact]
+    public void Graphics_SetTheQualityLevelAndTheFourButtons()
+    {
+        string[] buttons = { "Low", "Medium", "High", "UltraHigh" };
+        int[] levels = { 0, 2, 3, 5 };
+        for (int i = 0; i < 4; i++)
+        {
+            Do("click " + buttons[i] + "Quality");
+            Assert.Equal(levels[i], QualitySettings.GetQualityLevel());
+            for (int b = 0; b < 4; b++)
+            {
+                Assert.Equal(b != i, Get<Button>(buttons[b] + "QualityBtn").interactable);
+            }
+        }
+    }
+
+    [Fact]
+    public void MusicAndSound_ToggleWithTheirSprites()
+    {
+        Do("click MusicOnOff");
+        Assert.False(Active("BG Music"));
+        Assert.Equal("musicOn", Get<Image>("MusicBtn").sprite.name);
+        Do("click MusicOnOff");
+        Assert.True(Active("BG Music"));
+        Assert.Equal("musicOff", Get<Image>("MusicBtn").sprite.name);
+
+        Do("click SoundOnOff");
+        Assert.True(AudioListener.pause);
+        Assert.Equal("soundOn", Get<Image>("SoundBtn").sprite.name);
+        Do("click SoundOnOff");
+        Assert.False(AudioListener.pause);
+        Assert.Equal("soundOff", Get<Image>("SoundBtn").sprite.name);
+    }
+
+    [Fact]
+    public void NightAndRain_TogglesSetThePrefsAndTheGamePicksSkyLightAndRain()
+    {
+        Do("set day 0", "set sunny 0");
+        Assert.Equal(0, PlayerPrefs.GetInt("DayNightMode"));
+        Assert.Equal(0, PlayerPrefs.GetInt("WeatherSelection"));
+
+        Do("click level_2");
+        Assert.Equal("Night Skybox", RenderSettings.skybox.name);
+        Assert.Null(GameObject.Find("Directional Light"));
+        Assert.True(Active("RainForTPS"));
+    }
+
+    [Fact]
+    public void Videos_AddCoinsPaysFiveHundred_WatchVideoAsksAdsJD()
+    {
+        Do("click AddCoinsFunction");
+        Assert.Equal(500, Cash);
+
+        Do("click WatchVideoAddCash");
+        Assert.Contains("Ad: reward video shown", output.ToString());
+        Assert.Equal(500, Cash);
+    }
+
+    [Fact]
+    public void OtherGames_StorePageThenInstalledAppPaysOnceAndHidesItsButton()
+    {
+        Do("click GiftFunction", "click parkingApp", "wait 0.5");
+        Assert.Contains("OpenURL: https://play.google.com/store/apps/details?id=com.example.gamea", output.ToString());
+        Assert.Equal(0, Cash);
+
+        Do("install com.example.gamea", "wait 0.5");
+        Assert.Equal(7000, Cash);
+        Assert.False(Active("ParkDownloadBtn"));
+        Assert.True(Active("OffroadDownloadBtn"));
+
+        Do("click constructionApp", "install com.example.gamec", "wait 0.5");
+        Assert.Equal(13000, Cash);
+        Assert.False(Active("ConstrDownloadBtn"));
+    }
+
+    [Fact]
+    public void GarageCamera_TurnsOnlyWhileTheGarageIsOpen()
+    {
+        Transform camera = Obj("Main Camera").transform;
+        Do("wait 1");
+        Assert.Equal(1, camera.forward.z, 3);
+
+        Do("click Buycars_GarageFunction", "wait 1");
+        Assert.True(camera.forward.z < 0.99f);
+
+        Do("click back_OR_exit");
+        Vector3 turned = camera.forward;
+        Do("wait 1");
+        Assert.Equal(turned, camera.forward);
     }
 }
