@@ -124,9 +124,9 @@ public static class Program
             Console.WriteLine(e.Message);
             return;
         }
-        catch (IndexOutOfRangeException)
+        catch (Exception e) when (e is IndexOutOfRangeException || e is FormatException || e is NullReferenceException)
         {
-            Console.WriteLine("Missing a value: " + line.Trim());
+            Console.WriteLine("Cannot do that here: " + line.Trim());
             return;
         }
         if (words[0] != "stay")

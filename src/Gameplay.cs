@@ -989,7 +989,7 @@ public class Gameplay : MonoBehaviour {
         else if (PlayerPrefs.GetInt("LevelID") == 21)
         {
             print("Level id " + PlayerPrefs.GetInt("LevelID"));
-            player = Instantiate(CarsPrefabs[PlayerPrefs.GetInt("SetCar")], SpawnPoints[20].transform.position, SpawnPoints[20].transform.rotation);
+            player = Instantiate(CarsPrefabs[PlayerPrefs.GetInt("SetCar")], SpawnPoints[21].transform.position, SpawnPoints[21].transform.rotation);
 
             GameObject.Find("_BCGEnterExitManager").SetActive(false);
             instructionPanel.transform.GetChild(0).GetComponent<Text>().text = "Reverse Drive in S-Shape and park safely.".ToString();

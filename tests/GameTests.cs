@@ -74,11 +74,11 @@ public class GameTests : Play
         Assert.False(Active("PanelTut"));
         Assert.False(Car.GetComponent<RCC_CarControllerV3>().engineRunning);
 
-        Level(7, 24);
+        Level(21, 24);
         Assert.Equal("Heavy Car 4(Clone)", Car.name);
-        Assert.Equal(Obj("SpawnPoint 7").transform.position, Car.transform.position);
+        Assert.Equal(Obj("SpawnPoint 21").transform.position, Car.transform.position);
         Assert.NotNull(Car.GetComponent<TutorialController>());
-        Assert.StartsWith("Stay in your Lane", Get<Text>("InstructionText").text);
+        Assert.StartsWith("Reverse Drive in S-Shape", Get<Text>("InstructionText").text);
         Assert.Equal(0.5f, Get<Scrollbar>("Scrollbar").value);
         Assert.Equal(1, Get<RCC_UIDashboardButton>("Gear").gearDirection);
         Assert.True(Car.GetComponent<RCC_CarControllerV3>().NGear);
