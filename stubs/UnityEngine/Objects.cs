@@ -37,9 +37,10 @@ namespace UnityEngine
         {
             foreach (GameObject go in Engine.objects.ToArray())
             {
-                if (go.activeInHierarchy && go.GetComponent<T>() != null)
+                T found = go.GetComponent<T>();
+                if (go.activeInHierarchy && found != null)
                 {
-                    return go.GetComponent<T>();
+                    return found;
                 }
             }
             return null;
