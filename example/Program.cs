@@ -69,6 +69,7 @@ public static class Program
                     Touch(rest, car, "Enter");
                     break;
                 case "drive":
+                    Free(car);
                     car.transform.position = Named(rest).transform.position;
                     Touch(rest, car, "Enter");
                     break;
@@ -86,6 +87,7 @@ public static class Program
                     Touch(rest, car, "Exit");
                     break;
                 case "move":
+                    Free(car);
                     car.transform.position = car.transform.position + new Vector3(Number(words[1]), 0, Number(words[2]));
                     break;
                 case "on":
@@ -154,14 +156,27 @@ public static class Program
         return value;
     }
 
-    /// <summary>An object by name: an active one first, then one whose parent is active, then any.</summary>
+    static void Free(GameObject car)
+    {
+        if (car.GetComponent<Rigidbody>().isKinematic)
+        {
+            throw new ArgumentException("The car is held and stays put");
+        }
+    }
+
+    /// <summary>
+    /// An object by name: an active one first, then one whose parent is active, then any; among
+    /// those, one whose collider is enabled.
+    /// </summary>
     public static GameObject Named(string name)
     {
         GameObject found = null;
         int best = 0;
         foreach (GameObject go in Engine.SceneObjects)
         {
-            int rank = go.name != name ? 0 : go.activeInHierarchy ? 3 : go.transform.parent == null || go.transform.parent.gameObject.activeInHierarchy ? 2 : 1;
+            Collider collider = go.GetComponent<Collider>();
+            int rank = go.name != name ? 0 : (go.activeInHierarchy ? 6 : go.transform.parent == null || go.transform.parent.gameObject.activeInHierarchy ? 4 : 2) +
+                (collider != null && collider.enabled ? 1 : 0);
             if (rank > best)
             {
                 found = go;
@@ -199,23 +214,23 @@ public static class Program
         }
     }
 
-    /// <summary>The button wired to that public method: the first live project script that has it.</summary>
+    /// <summary>Presses the button wired to that handler (and argument), if one is shown and interactable.</summary>
     static void Click(string handler, object arg)
     {
-        object[] args = arg == null ? new object[0] : new[] { arg };
-        foreach (GameObject go in Engine.SceneObjects)
+        bool wired = false;
+        foreach (Scenes.Wire wire in Scenes.Wires)
         {
-            foreach (MonoBehaviour b in go.GetComponents<MonoBehaviour>())
+            if (wire.handler == handler && (arg == null || arg.Equals(wire.arg)))
             {
-                MethodInfo m = b.GetType().GetMethod(handler, BindingFlags.Public | BindingFlags.Instance);
-                if (go.activeInHierarchy && m != null && b.GetType().Assembly == typeof(Gameplay).Assembly && m.GetParameters().Length == args.Length)
+                wired = true;
+                if (wire.button.gameObject.activeInHierarchy && wire.button.interactable)
                 {
-                    Engine.Send(b, handler, args);
+                    Engine.Send(wire.target, handler, wire.arg == null ? new object[0] : new[] { wire.arg });
                     return;
                 }
             }
         }
-        throw new ArgumentException("No button for " + handler);
+        throw new ArgumentException(wired ? "The " + handler + " button is hidden or locked: nothing happens" : "No button for " + handler);
     }
 
     static void Set(GameObject go, float value)
@@ -255,7 +270,9 @@ public static class Program
 
     static void Show(GameObject go)
     {
-        Console.WriteLine(go.name + ": active " + go.activeSelf + ", in hierarchy " + go.activeInHierarchy + ", tag " + go.tag + ", position " + go.transform.position);
+        Vector3 forward = go.transform.forward;
+        Console.WriteLine(go.name + ": active " + go.activeSelf + ", in hierarchy " + go.activeInHierarchy + ", tag " + go.tag + ", position " + go.transform.position +
+            ", rotation y " + (Math.Atan2(forward.x, forward.z) * 180 / Math.PI).ToString("F1"));
         foreach (Component c in go.GetComponents<Component>())
         {
             string values = "";
@@ -265,7 +282,7 @@ public static class Program
                     member is PropertyInfo && ((PropertyInfo)member).DeclaringType != typeof(Component) && ((PropertyInfo)member).DeclaringType != typeof(UnityEngine.Object) ? ((PropertyInfo)member).GetValue(c) : null;
                 if (value != null && member.Name != "gameObject")
                 {
-                    values += " " + member.Name + "=" + (value is Array ? ((Array)value).Length + " items" : value);
+                    values += " " + member.Name + "=" + (value is Array ? ((Array)value).Length + " items" : value is Material ? value + " offset " + ((Material)value).mainTextureOffset : value);
                 }
             }
             Console.WriteLine("  " + c.GetType().Name + ":" + values);

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Reflection;
 using UnityEngine;
 using UnityEngine.UI;
@@ -9,6 +10,8 @@ using UnityEngine.UI;
 public static class Scenes
 {
     public static readonly string[] CarNames = CarList();
+    /// <summary>The loaded scene's buttons, each wired to its handler as the editor's On Click does.</summary>
+    public static readonly List<Wire> Wires = new List<Wire>();
     static readonly int[] SignalLevels = { 3, 9, 13, 15, 20, 25, 26, 32, 33, 34 };
 
     public static void Register()
@@ -44,11 +47,25 @@ public static class Scenes
         return Obj(name, parent, active).AddComponent<T>();
     }
 
-    static Button Btn(string name, GameObject parent, bool active = true)
+    public class Wire
     {
-        GameObject go = Obj(name, parent, active);
+        public Button button;
+        public MonoBehaviour target;
+        public string handler;
+        public object arg;
+    }
+
+    static Button Btn(string name, GameObject parent, MonoBehaviour target, string handler, object arg = null)
+    {
+        GameObject go = Obj(name, parent);
         go.AddComponent<Image>();
-        return go.AddComponent<Button>();
+        return On(go.AddComponent<Button>(), target, handler, arg);
+    }
+
+    static Button On(Button button, MonoBehaviour target, string handler, object arg = null)
+    {
+        Wires.Add(new Wire { button = button, target = target, handler = handler, arg = arg });
+        return button;
     }
 
     static GameObject Marker(string name, GameObject parent, float x, float z, bool trigger = true, string tag = null)
@@ -80,6 +97,7 @@ public static class Scenes
 
     static void BuildMenu()
     {
+        Wires.Clear();
         MenuScript m = With<MenuScript>("MenuScript");
         m.ads = With<adsJD>("ads");
         GameObject camera = Obj("Main Camera", null, true, "MainCamera");
@@ -89,6 +107,7 @@ public static class Scenes
         m.sourceAudio = m.click;
         m.clickSound = new AudioClip("click");
         m.bgMusic = With<AudioSource>("BG Music");
+        m.bgMusic.playOnAwake = true;
         m.CarInstantiatePoint = Obj("CarInstantiatePoint");
         m.RegularCars = Prefabs(0, 8, false);
         m.SpecialCars = Prefabs(8, 13, false);
@@ -96,24 +115,33 @@ public static class Scenes
 
         GameObject canvas = Obj("Canvas");
         m.MenuPanel = Obj("MenuPanel", canvas);
+        Btn("PlayBtn", m.MenuPanel, m, "PlayBtnFunction");
+        Btn("GarageBtn", m.MenuPanel, m, "Buycars_GarageFunction");
+        Btn("GiftBtn", m.MenuPanel, m, "GiftFunction");
+        Btn("SettingsBtn", m.MenuPanel, m, "SettingsFunction");
+        Btn("BackBtn", canvas, m, "back_OR_exit");
         m.cashText = With<Text>("CashText", canvas);
+        Btn("AddCoinsBtn", canvas, m, "AddCoinsFunction");
         m.beginnerTopBar = Obj("BeginnerTopBar", canvas);
         m.skilledTopBar = Obj("SkilledTopBar", canvas);
         m.proTopBar = Obj("ProTopBar", canvas);
         m.ModeSelectionPanel = Obj("ModeSelectionPanel", canvas, false);
+        Btn("BeginnerBtn", m.ModeSelectionPanel, m, "beginnerMode");
+        Btn("SkilledBtn", m.ModeSelectionPanel, m, "skilledMode");
+        Btn("ProBtn", m.ModeSelectionPanel, m, "proMode");
         m.GiftPanel = Obj("GiftPanel", canvas, false);
         m.LoadingPanel = Obj("LoadingPanel", canvas, false);
 
         m.OptionsPanel = Obj("OptionsPanel", canvas, false);
-        m.NaviBtn = Btn("NaviBtn", m.OptionsPanel);
-        m.TiltBtn = Btn("TiltBtn", m.OptionsPanel);
-        m.SteerBtn = Btn("SteerBtn", m.OptionsPanel);
-        m.LowQualityBtn = Btn("LowQualityBtn", m.OptionsPanel);
-        m.MediumQualityBtn = Btn("MediumQualityBtn", m.OptionsPanel);
-        m.HighQualityBtn = Btn("HighQualityBtn", m.OptionsPanel);
-        m.UltraHighQualityBtn = Btn("UltraHighQualityBtn", m.OptionsPanel);
-        m.MusicBtn = Btn("MusicBtn", m.OptionsPanel);
-        m.SoundBtn = Btn("SoundBtn", m.OptionsPanel);
+        m.NaviBtn = Btn("NaviBtn", m.OptionsPanel, m, "UiButtonFunction", 0);
+        m.TiltBtn = Btn("TiltBtn", m.OptionsPanel, m, "TiltButtonFunction", 1);
+        m.SteerBtn = Btn("SteerBtn", m.OptionsPanel, m, "SteeringButtonFunction", 2);
+        m.LowQualityBtn = Btn("LowQualityBtn", m.OptionsPanel, m, "LowQuality");
+        m.MediumQualityBtn = Btn("MediumQualityBtn", m.OptionsPanel, m, "MediumQuality");
+        m.HighQualityBtn = Btn("HighQualityBtn", m.OptionsPanel, m, "HighQuality");
+        m.UltraHighQualityBtn = Btn("UltraHighQualityBtn", m.OptionsPanel, m, "UltraHighQuality");
+        m.MusicBtn = Btn("MusicBtn", m.OptionsPanel, m, "MusicOnOff");
+        m.SoundBtn = Btn("SoundBtn", m.OptionsPanel, m, "SoundOnOff");
         m.soundOn = new Sprite("soundOn");
         m.soundOff = new Sprite("soundOff");
         m.musicOn = new Sprite("musicOn");
@@ -125,19 +153,23 @@ public static class Scenes
         m.day.isOn = true;
         m.sunny.isOn = true;
 
-        m.parkDownloadBtn = Btn("ParkDownloadBtn", m.GiftPanel);
-        m.offroadDownloadBtn = Btn("OffroadDownloadBtn", m.GiftPanel);
-        m.constrDownloadBtn = Btn("ConstrDownloadBtn", m.GiftPanel);
+        m.parkDownloadBtn = Btn("ParkDownloadBtn", m.GiftPanel, m, "parkingApp");
+        m.offroadDownloadBtn = Btn("OffroadDownloadBtn", m.GiftPanel, m, "offroadApp");
+        m.constrDownloadBtn = Btn("ConstrDownloadBtn", m.GiftPanel, m, "constructionApp");
+        Btn("WatchVideoBtn", m.GiftPanel, m, "WatchVideoAddCash");
         m.parkingIdentifier = "com.example.gamea";
         m.OffroadIdentifier = "com.example.gameb";
         m.ConstructionIdentifier = "com.example.gamec";
 
         m.GaragePanel = Obj("GaragePanel", canvas, false);
-        m.regularBtn = Btn("RegularBtn", m.GaragePanel);
-        m.specialBtn = Btn("SpecialBtn", m.GaragePanel);
-        m.heavyBtn = Btn("HeavyBtn", m.GaragePanel);
-        m.selectCarBtn = Btn("SelectCarBtn", m.GaragePanel);
-        m.buyCarBtn = Btn("BuyCarBtn", m.GaragePanel, false);
+        m.regularBtn = Btn("RegularBtn", m.GaragePanel, m, "RegularCategory");
+        m.specialBtn = Btn("SpecialBtn", m.GaragePanel, m, "SpecialCategory");
+        m.heavyBtn = Btn("HeavyBtn", m.GaragePanel, m, "HeavyCategory");
+        Btn("NextCarBtn", m.GaragePanel, m, "RightBtn");
+        Btn("PreviousCarBtn", m.GaragePanel, m, "LeftBtn");
+        m.selectCarBtn = Btn("SelectCarBtn", m.GaragePanel, m, "SelectCarFunction");
+        m.buyCarBtn = Btn("BuyCarBtn", m.GaragePanel, m, "BuyCarFunction");
+        m.buyCarBtn.gameObject.SetActive(false);
         m.Lockimage = Obj("Lockimage", m.GaragePanel, false);
         m.priceText = With<Text>("PriceText", m.GaragePanel);
         m.priceText.text = "0";
@@ -153,22 +185,30 @@ public static class Scenes
         m.skillPanel3 = Obj("skillPanel3", m.SkilledLevelsPanel, false);
         m.proPanel1 = Obj("proPanel1", m.ProLevelsPanel);
         m.proPanel2 = Obj("proPanel2", m.ProLevelsPanel, false);
-        GameObject[] pages = { m.beginerPanel1, m.beginerPanel2, m.beginerPanel3, m.skillPanel1, m.skillPanel2, m.skillPanel3, m.proPanel1, m.proPanel2 };
-        m.LevelsBtns = new GameObject[40];
-        m.LockedImg = new GameObject[40];
-        for (int i = 0; i < 40; i++)
+        foreach (GameObject levels in new[] { m.BeginnerLevelsPanel, m.SkilledLevelsPanel, m.ProLevelsPanel })
         {
-            Button level = Btn("level_" + (i + 1), pages[i * 8 / 40]);
-            level.interactable = i == 0;
-            m.LevelsBtns[i] = level.gameObject;
-            m.LockedImg[i] = Obj("LockedImg " + (i + 1), m.LevelsBtns[i]);
+            Btn(levels.name + " Right", levels, m, "rightForLevels");
+            Btn(levels.name + " Left", levels, m, "leftForLevels");
+        }
+        GameObject[] pages = { m.beginerPanel1, m.beginerPanel2, m.beginerPanel3, m.skillPanel1, m.skillPanel2, m.skillPanel3, m.proPanel1, m.proPanel2 };
+        Btn("level_1", pages[0], m, "level_1");
+        m.LevelsBtns = new GameObject[39];
+        m.LockedImg = new GameObject[39];
+        for (int j = 0; j < 39; j++)
+        {
+            Button level = Btn("level_" + (j + 2), pages[(j + 1) * 8 / 40], m, "level_" + (j + 2));
+            level.interactable = false;
+            m.LevelsBtns[j] = level.gameObject;
+            m.LockedImg[j] = Obj("LockedImg " + (j + 2), m.LevelsBtns[j]);
         }
     }
 
     static void BuildGame()
     {
+        Wires.Clear();
         Gameplay g = With<Gameplay>("Gameplay");
         g.ads = With<adsJD>("ads");
+        g.CarsPrefabs = Prefabs(0, 25, true);
         g.click = With<AudioSource>("Click");
         g.plyHorn = With<AudioSource>("Horn");
         g.daySkyboxMaterial = new Material("Day Skybox");
@@ -180,14 +220,16 @@ public static class Scenes
         g.beltOff = new Sprite("beltOff");
         Obj("Main Camera", null, true, "MainCamera");
         Obj("Directional Light");
-        Obj("_BCGEnterExitManager");
+        GameObject manager = Obj("_BCGEnterExitManager");
         g.rainForTPS = Obj("RainForTPS", null, false);
         g.rainForRccCam = Obj("RainForRccCam", null, false);
         With<RCC_DashboardInputs>("Dashboard");
         GameObject sound = Obj("sound", null, true, "sound");
         sound.AddComponent<AudioSource>();
         With<AudioSource>("AmbulanceSiren");
-        With<AudioSource>("Siren").enabled = false;
+        AudioSource siren = With<AudioSource>("Siren");
+        siren.playOnAwake = true;
+        siren.enabled = false;
         GameObject mirrors = Obj("Mirrors");
         for (int i = 0; i < 3; i++)
         {
@@ -205,29 +247,49 @@ public static class Scenes
         n.trafficSignFollowed = new Sprite("trafficSignFollowed");
         n.trafficSignNotFollowed = new Sprite("trafficSignNotFollowed");
         g.ClearPanel = Obj("ClearPanel", canvas, false);
+        Btn("NextBtn", g.ClearPanel, g, "next");
+        Btn("ClearRestartBtn", g.ClearPanel, g, "restart_Function");
+        Btn("ClearMenuBtn", g.ClearPanel, g, "menu_Function");
         g.FailedPanel = Obj("FailedPanel", canvas, false);
+        Btn("RetryBtn", g.FailedPanel, g.CarsPrefabs[0].GetComponent<PlayerController>(), "moveToNextLevel");
+        Btn("SkipBtn", g.FailedPanel, g, "skip_Function");
+        Btn("FailedMenuBtn", g.FailedPanel, g, "menu_Function");
         g.PausePanel = Obj("PausePanel", canvas, false);
+        Btn("ResumeBtn", g.PausePanel, g, "resume_Function");
+        Btn("PauseRestartBtn", g.PausePanel, g, "restart_Function");
+        Btn("PauseMenuBtn", g.PausePanel, g, "menu_Function");
+        Btn("QualityBtn", g.PausePanel, g, "QualityChangeOption");
+        Btn("AdsBtn", g.PausePanel, g, "ShowAds");
         g.loadingPanel = Obj("LoadingPanel", canvas, false);
         g.controlsPanel = Obj("ControlsPanel", canvas);
         g.scroll_bar = With<Scrollbar>("Scrollbar", g.controlsPanel).gameObject;
         g.gear_Box = With<RCC_UIDashboardButton>("Gear", g.controlsPanel).gameObject;
-        Btn("Start/Kill Engine Button", g.controlsPanel);
-        With<Image>("SeatBelt", g.controlsPanel);
-        g.MirrorBtnOn = Obj("MirrorBtnOn", g.controlsPanel);
-        g.MirrorBtnOff = Obj("MirrorBtnOff", g.controlsPanel, false);
+        On(Btn("Start/Kill Engine Button", g.controlsPanel, g, "changeToEngineOnSprite"), g, "changeToEngineOffSprite");
+        Btn("SeatBelt", g.controlsPanel, g, "seat_Belt");
+        g.MirrorBtnOn = Btn("MirrorBtnOn", g.controlsPanel, g, "MirrorOn").gameObject;
+        g.MirrorBtnOff = Btn("MirrorBtnOff", g.controlsPanel, g, "Mirroroff").gameObject;
+        g.MirrorBtnOff.SetActive(false);
+        Btn("HornBtn", g.controlsPanel, g, "hornPlay");
+        Btn("PauseBtn", g.controlsPanel, g, "pause_Function");
+        Btn("InfoBtn", g.controlsPanel, g, "SetTimeScale0");
         g.BcgCanvas = Obj("BcgCanvas", canvas);
         With<Image>("MoveJoystick", g.BcgCanvas);
         With<Image>("Interact", g.BcgCanvas);
         g.exitInteractBtn = Obj("ExitInteractBtn", g.BcgCanvas);
-        g.BcgTpsPlayer = Obj("BCG_TPSController");
+        g.BcgTpsPlayer = Marker("BCG_TPSController", manager, 0, -10, false, "NoCollision");
         GameObject info = Obj("Level Info Panel", canvas);
         g.instructionPanel = Obj("InstructionPanel", info, false);
         With<Text>("InstructionText", g.instructionPanel);
+        Btn("CrossBtn", g.instructionPanel, g, "tutorialCrossFunction");
         Obj("PanelTut", canvas, true, "TutorialPanel");
         g.PanelsOfTutorial = new GameObject[6];
         for (int i = 0; i < 6; i++)
         {
             g.PanelsOfTutorial[i] = Obj("Tutorial" + i + "Panel", canvas, false, "TutorialPanel");
+            if (i == 0 || i > 2)
+            {
+                Btn("NextBtn " + i, g.PanelsOfTutorial[i], g, "NextBtnOfTutorial");
+            }
         }
 
         g.Levels = new GameObject[40];
@@ -240,8 +302,7 @@ public static class Scenes
         }
         BuildSignals(g);
         BuildSignTutorial(g, g.Levels[0]);
-        BuildRoad();
-        g.CarsPrefabs = Prefabs(0, 25, true);
+        BuildRoad(g);
     }
 
     static void BuildSignals(Gameplay g)
@@ -278,6 +339,7 @@ public static class Scenes
     static void BuildSignTutorial(Gameplay g, GameObject level)
     {
         g.infoTutPanel = Obj("InfoTutPanel", level);
+        Btn("CloseBtn", g.infoTutPanel, g, "closePanel");
         string[] panels = { "2WayPanel", "StopPanel", "YieldPanel", "U_TurnPanel", "SignalsPanel", "SpeedBreakerPanel", "RightTurnPanel",
             "CameraForTwoWay", "CameraForBreaker", "CameraForRightTurn", "CameraForUTurn", "CameraForStop" };
         foreach (string panel in panels)
@@ -291,7 +353,7 @@ public static class Scenes
         }
     }
 
-    static void BuildRoad()
+    static void BuildRoad(Gameplay g)
     {
         GameObject road = Obj("Road");
         string[] markers = { "right_indicator", "left_indicator", "YieldCheck", "YieldFollowed", "wrongway", "u_turn_followed",
@@ -313,7 +375,7 @@ public static class Scenes
         spot.GearChangerIndication = Obj("GearChangerIndication", road, false);
         spot.scroll_bar = GameObject.Find("Scrollbar");
         spot.gear_Box = GameObject.Find("Gear");
-        Marker("no parking", road, 80, 400).AddComponent<NoParkingBehaviour>();
+        Marker("no parking", g.Levels[23], 80, 400).AddComponent<NoParkingBehaviour>();
         Marker("parking spot 1", road, 110, 400).AddComponent<ParkingBehaviour1>();
         Marker("trafficlightscollected", road, 0, 500).AddComponent<trafficlightscollected>();
         Marker("trafficsignalcheck", road, 10, 500).AddComponent<trafficsignalcheck>();

@@ -20,7 +20,7 @@ public class CarTests : Play
         Assert.Equal(-10, Cash);
 
         Level(5);
-        Do("click seat_Belt", "speed 4");
+        Do("click tutorialCrossFunction", "click seat_Belt", "speed 4");
         Assert.Equal("none", Notice);
         Do("speed 5", "speed 30");
         Assert.Equal("trafficSignFollowed", Notice);
@@ -41,6 +41,11 @@ public class CarTests : Play
     [Fact]
     public void Collisions_NoCollisionCostsTen_CollideDamages_ConeFails()
     {
+        Level(0);
+        Do("touch BCG_TPSController");
+        Assert.Equal(0, Cash);
+        Assert.Equal("none", Notice);
+
         Level(5);
         Do("touch wall");
         Assert.Equal(-10, Cash);
@@ -94,11 +99,11 @@ public class CarTests : Play
         Do("touch forArrowOn");
         Assert.True(Get<MeshRenderer>("Arrow3D").enabled);
 
-        Level(3);
+        Level(9);
         int before = Cash;
-        Do("touch signal_breached", "off red", "on green", "touch signal_followed");
-        Assert.Equal(5, Cash - before);
-        Assert.Equal(1, PlayerController.CounterValueInPlayerController);
+        Do("touch signal_breached", "touch signal_breached", "off red", "on green", "touch signal_followed");
+        Assert.Equal(-5, Cash - before);
+        Assert.Equal(2, PlayerController.CounterValueInPlayerController);
     }
 
     [Fact]

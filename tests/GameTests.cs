@@ -25,12 +25,12 @@ public class GameTests : Play
         Assert.False(Get<AudioSource>("Siren").enabled);
 
         Do("wait 0.2");
-        Assert.True(Get<AudioSource>("Siren").enabled);
+        Assert.True(Get<AudioSource>("Siren").isPlaying);
         Do("wait 8.8");
         Assert.False(Active("FailedPanel"));
         Do("wait 0.2");
         Assert.True(Active("FailedPanel"));
-        Assert.False(Get<AudioSource>("Siren").enabled);
+        Assert.False(Get<AudioSource>("Siren").isPlaying);
     }
 
     [Fact]
@@ -38,7 +38,8 @@ public class GameTests : Play
     {
         Level(5);
         GameObject before = Car;
-        Time.timeScale = 0.0001f;
+        Do("touch cone", "wait 3.1");
+        Assert.Equal(0.0001f, Time.timeScale);
 
         Do("click moveToNextLevel");
 
@@ -146,9 +147,10 @@ public class GameTests : Play
         Assert.False(Active("ControlsPanel"));
 
         Level(3);
-        Do("click tutorialCrossFunction");
+        Do("click tutorialCrossFunction", "click tutorialCrossFunction");
         Assert.False(Active("Level Info Panel"));
         Assert.True(Active("ControlsPanel"));
+        Assert.Contains("The tutorialCrossFunction button is hidden or locked", output.ToString());
     }
 
     [Fact]
@@ -170,7 +172,9 @@ public class GameTests : Play
     public void ClearAndFail_ShowTheirPanelHideControlsAndStopTime()
     {
         Level(5);
-        Do("click tutorialCrossFunction", "click clear_Function");
+        Do("click clear_Function");
+        Assert.Contains("No button for clear_Function", output.ToString());
+        Do("click tutorialCrossFunction", "drive parking spot", "wait 3.1");
         Assert.True(Active("ClearPanel"));
         Assert.False(Active("ControlsPanel"));
         Do("wait 1.5");
@@ -178,7 +182,7 @@ public class GameTests : Play
         Assert.Contains("Ad: interstitial shown", output.ToString());
 
         Level(5);
-        Do("click tutorialCrossFunction", "click fail_Function", "wait 2.9");
+        Do("click tutorialCrossFunction", "touch cone", "wait 2.9");
         Assert.True(Active("FailedPanel"));
         Assert.False(Active("ControlsPanel"));
         Assert.Equal(1, Time.timeScale);
@@ -205,19 +209,20 @@ public class GameTests : Play
     public void RestartMenuNextAndSkip_LoadTheirScenes()
     {
         Level(5);
-        Do("move 5 5", "click restart_Function");
+        Do("move 5 5", "click tutorialCrossFunction", "click pause_Function", "click restart_Function");
         Assert.Equal(Obj("SpawnPoint 5").transform.position, Car.transform.position);
 
-        Do("click next");
+        Do("click tutorialCrossFunction", "drive parking spot", "wait 3.1", "click next");
         Assert.Equal(6, PlayerPrefs.GetInt("LevelID"));
         Assert.True(Active("Level 6"));
 
-        Do("click skip_Function");
+        Do("click tutorialCrossFunction", "touch cone", "click skip_Function");
         Assert.Contains("Advertisement.Show: rewardedVideo", output.ToString());
         Assert.Equal(7, PlayerPrefs.GetInt("LevelID"));
         Assert.True(Active("Level 7"));
 
-        Time.timeScale = 0.0001f;
+        Do("click tutorialCrossFunction", "click pause_Function", "wait 1.1");
+        Assert.Equal(0.0001f, Time.timeScale);
         Do("click menu_Function");
         Assert.Equal("Menu", Engine.activeScene);
         Assert.Equal(1, Time.timeScale);
@@ -227,6 +232,7 @@ public class GameTests : Play
     public void QualityChangeOption_Cycles0235()
     {
         Level(1);
+        Do("click tutorialCrossFunction", "click pause_Function");
         foreach (int quality in new[] { 0, 2, 3, 5, 0 })
         {
             Do("click QualityChangeOption");
@@ -254,9 +260,6 @@ public class GameTests : Play
         Assert.Equal("engineOff", Get<Image>("Start/Kill Engine Button").sprite.name);
         Assert.False(Get<Button>("Start/Kill Engine Button").interactable);
 
-        Do("click ShowAds");
-        Assert.Contains("Ad: interstitial shown", output.ToString());
-
         Do("touch Stop Sign", "click closePanel");
         Assert.False(Car.GetComponent<Rigidbody>().isKinematic);
         Assert.True(Active("ControlsPanel"));
@@ -264,6 +267,11 @@ public class GameTests : Play
 
         Do("click SetTimeScale0");
         Assert.Equal(0.0001f, Time.timeScale);
+
+        Do("click pause_Function");
+        output.GetStringBuilder().Clear();
+        Do("click ShowAds");
+        Assert.Contains("Ad: interstitial shown", output.ToString());
     }
 
     [Fact]

@@ -52,9 +52,12 @@ public class LevelObjectTests : Play
     public void SignTutorial_EachSignShowsItsPanelAndHoldsTheCarFor7s_FinalShowsSignals()
     {
         Level(0);
-        Do("touch TwoWay Sign");
+        Vector3 at = Car.transform.position;
+        Do("touch TwoWay Sign", "move 1 1");
         Assert.True(Active("2WayPanel") && Active("CameraForTwoWay"));
         Assert.True(Car.GetComponent<Rigidbody>().isKinematic);
+        Assert.Equal(at, Car.transform.position);
+        Assert.Contains("The car is held and stays put", output.ToString());
         Do("wait 6.9");
         Assert.True(Car.GetComponent<Rigidbody>().isKinematic);
         Do("wait 0.2");
@@ -77,17 +80,26 @@ public class LevelObjectTests : Play
     public void LookAtCarFacesTheCar_TargetIndicatorPointsAtTheLastActiveTarget_TextureScrolls()
     {
         Level(1);
+        string[] shown = { Shown("LookAtCar"), Shown("targetindicator"), Shown("ScrollTexture") };
         Vector3 toCar = Car.transform.position - Obj("LookAtCar").transform.position;
         Vector3 facing = Obj("LookAtCar").transform.forward;
         Assert.Equal(toCar.x / toCar.magnitude, facing.x, 3);
         Assert.Equal(toCar.z / toCar.magnitude, facing.z, 3);
-
         Assert.True(Obj("targetindicator").transform.forward.x < -0.3f);
-        Do("off Target B");
-        Assert.True(Obj("targetindicator").transform.forward.x > 0.1f);
 
-        Do("wait 1");
+        Do("move 20 0", "off Target B", "wait 1");
+        Assert.True(Obj("targetindicator").transform.forward.x > 0.1f);
         Assert.Equal(Time.time * 0.5f, Get<Renderer>("ScrollTexture").material.mainTextureOffset.y, 3);
+        Assert.NotEqual(shown[0], Shown("LookAtCar"));
+        Assert.NotEqual(shown[1], Shown("targetindicator"));
+        Assert.NotEqual(shown[2], Shown("ScrollTexture"));
+    }
+
+    string Shown(string name)
+    {
+        output.GetStringBuilder().Clear();
+        Do("show " + name);
+        return output.ToString();
     }
 
     [Fact]

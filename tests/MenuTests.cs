@@ -18,10 +18,11 @@ public class MenuTests : Play
         PlayerPrefs.SetInt("Cash", 1234);
         Menu();
 
-        Assert.False(Obj("LockedImg 4").activeSelf);
-        Assert.True(Get<Button>("level_4").interactable);
-        Assert.True(Obj("LockedImg 5").activeSelf);
-        Assert.False(Get<Button>("level_5").interactable);
+        Assert.True(Get<Button>("level_1").interactable);
+        Assert.False(Obj("LockedImg 5").activeSelf);
+        Assert.True(Get<Button>("level_5").interactable);
+        Assert.True(Obj("LockedImg 6").activeSelf);
+        Assert.False(Get<Button>("level_6").interactable);
         Assert.Equal(1, PlayerPrefs.GetInt("Regular Car 1"));
         Assert.Equal(1, PlayerPrefs.GetInt("Special Car 1"));
         Assert.Equal(1, PlayerPrefs.GetInt("Heavy Car 1"));
@@ -43,9 +44,30 @@ public class MenuTests : Play
         Assert.True(Active("ProLevelsPanel"));
         Assert.False(Active("ModeSelectionPanel"));
 
-        Do("click GiftFunction", "click SettingsFunction");
+        Do("click back_OR_exit", "click back_OR_exit", "click GiftFunction");
         Assert.True(Active("GiftPanel"));
+        Do("click back_OR_exit", "click SettingsFunction");
         Assert.True(Active("OptionsPanel"));
+    }
+
+    [Fact]
+    public void LevelButtons_StartTheirLevel_PassingOneUnlocksTheNext_ALockedOneDoesNothing()
+    {
+        Do("click PlayBtnFunction", "click beginnerMode", "click level_2");
+        Assert.Contains("The level_2 button is hidden or locked", output.ToString());
+        Assert.Equal("Menu", Engine.activeScene);
+
+        Do("click level_1");
+        Assert.Equal("Game", Engine.activeScene);
+        Assert.True(Active("Level 0"));
+        Do("shift N", "drive parking spot", "wait 1.6", "click menu_Function");
+        Assert.Equal(2, PlayerPrefs.GetInt("locked0"));
+
+        Do("click PlayBtnFunction", "click beginnerMode", "click level_3", "click level_2");
+        Assert.Equal(1, PlayerPrefs.GetInt("LevelID"));
+        Assert.Equal(1, PlayerPrefs.GetInt("TutorialKey"));
+        Assert.True(Active("Level 1"));
+        Assert.False(Active("Level 2"));
     }
 
     [Fact]
@@ -153,14 +175,15 @@ public class MenuTests : Play
     [Fact]
     public void SelectCar_SetsTheCarGoesBackAndTheGameSpawnsIt()
     {
-        Do("click Buycars_GarageFunction", "click SpecialCategory", "click RightBtn", "click SelectCarFunction");
+        PlayerPrefs.SetInt("Cash", 5000);
+        Do("click Buycars_GarageFunction", "click SpecialCategory", "click RightBtn", "click BuyCarFunction", "click SelectCarFunction");
 
         Assert.Equal(9, PlayerPrefs.GetInt("SetCar"));
         Assert.True(Active("MenuPanel"));
         Assert.False(Active("GaragePanel"));
         Assert.Null(GameObject.Find("Special Car 2(Clone)"));
 
-        Do("click level_3");
+        Do("click PlayBtnFunction", "click beginnerMode", "click level_1");
         Assert.Equal("Special Car 2(Clone)", Car.name);
     }
 
@@ -187,6 +210,7 @@ public class MenuTests : Play
     {
         string[] buttons = { "Low", "Medium", "High", "UltraHigh" };
         int[] levels = { 0, 2, 3, 5 };
+        Do("click SettingsFunction");
         for (int i = 0; i < 4; i++)
         {
             Do("click " + buttons[i] + "Quality");
@@ -201,11 +225,12 @@ public class MenuTests : Play
     [Fact]
     public void MusicAndSound_ToggleWithTheirSprites()
     {
-        Do("click MusicOnOff");
-        Assert.False(Active("BG Music"));
+        Assert.True(Get<AudioSource>("BG Music").isPlaying);
+        Do("click SettingsFunction", "click MusicOnOff");
+        Assert.False(Get<AudioSource>("BG Music").isPlaying);
         Assert.Equal("musicOn", Get<Image>("MusicBtn").sprite.name);
         Do("click MusicOnOff");
-        Assert.True(Active("BG Music"));
+        Assert.True(Get<AudioSource>("BG Music").isPlaying);
         Assert.Equal("musicOff", Get<Image>("MusicBtn").sprite.name);
 
         Do("click SoundOnOff");
@@ -219,14 +244,17 @@ public class MenuTests : Play
     [Fact]
     public void NightAndRain_TogglesSetThePrefsAndTheGamePicksSkyLightAndRain()
     {
+        PlayerPrefs.SetInt("locked0", 2);
+        Menu();
         Do("set day 0", "set sunny 0");
         Assert.Equal(0, PlayerPrefs.GetInt("DayNightMode"));
         Assert.Equal(0, PlayerPrefs.GetInt("WeatherSelection"));
 
-        Do("click level_2");
+        Do("click PlayBtnFunction", "click beginnerMode", "click level_2");
         Assert.Equal("Night Skybox", RenderSettings.skybox.name);
         Assert.Null(GameObject.Find("Directional Light"));
-        Assert.True(Active("RainForTPS"));
+        Assert.True(Active("RainForRccCam"));
+        Assert.False(Active("RainForTPS"));
     }
 
     [Fact]
@@ -235,7 +263,7 @@ public class MenuTests : Play
         Do("click AddCoinsFunction");
         Assert.Equal(500, Cash);
 
-        Do("click WatchVideoAddCash");
+        Do("click GiftFunction", "click WatchVideoAddCash");
         Assert.Contains("Ad: reward video shown", output.ToString());
         Assert.Equal(500, Cash);
     }

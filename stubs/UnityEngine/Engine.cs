@@ -222,6 +222,11 @@ namespace UnityEngine
 
         internal static void Wake(Component c)
         {
+            AudioSource audio = c as AudioSource;
+            if (audio != null && audio.playOnAwake && audio.enabled && !building && c.gameObject.inScene && c.gameObject.activeInHierarchy)
+            {
+                audio.Play();
+            }
             if (building || !(c is MonoBehaviour) || !c.gameObject.inScene || !c.gameObject.activeInHierarchy)
             {
                 return;

@@ -282,21 +282,26 @@ namespace UnityEngine
 
     public class AudioSource : Behaviour
     {
-        public bool isPlaying;
+        bool playing;
+        /// <summary>Plays when the source comes alive or is enabled; the scene marks the sources that do.</summary>
+        public bool playOnAwake;
+
+        /// <summary>A disabled source, or one on an inactive object, is silent.</summary>
+        public bool isPlaying { get { return playing && enabled && gameObject.activeInHierarchy; } }
 
         public void Play()
         {
-            isPlaying = true;
+            playing = true;
         }
 
         public void Stop()
         {
-            isPlaying = false;
+            playing = false;
         }
 
         public void PlayOneShot(AudioClip clip)
         {
-            isPlaying = true;
+            playing = true;
         }
     }
 
