@@ -128,7 +128,6 @@ public class Gameplay : MonoBehaviour {
 		}
 		if (PlayerPrefs.GetInt ("WeatherSelection") == 1) {
 			print ("SunnyWeather");
-			RenderSettings.skybox = daySkyboxMaterial;
 		} else {
 			print ("Rainy Weather");
 			if (BcgTpsPlayer.activeInHierarchy == false) {

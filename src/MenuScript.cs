@@ -448,6 +448,7 @@ public class MenuScript : MonoBehaviour
             skillPanel3.SetActive(false);
             proPanel1.SetActive(true);
             proPanel2.SetActive(false);
+            c = 0;
             ModeSelectionPanel.SetActive(true);
 
 
@@ -633,7 +634,13 @@ public class MenuScript : MonoBehaviour
         Gari = Instantiate(RegularCars[0], CarInstantiatePoint.transform.position, CarInstantiatePoint.transform.rotation) as GameObject;
         PlayerPrefs.SetInt("CarSelected", 0);
         carNum = 0;
+        regularCarNum = 0;
         PlayerPrefs.SetInt(RegularCars[carNum].name, 1);
+        selectCarBtn.transform.gameObject.SetActive(true);
+        buyCarBtn.transform.gameObject.SetActive(false);
+        Lockimage.SetActive(false);
+        priceText.text = "0".ToString();
+        counter = 0;
         GameObject.Find("Main Camera").GetComponent<CameraRotation>().enabled = true;
 
     }
@@ -1114,13 +1121,13 @@ public class MenuScript : MonoBehaviour
             {
                 DestroyAllCars();
                 Gari = Instantiate(SpecialCars[0], CarInstantiatePoint.transform.position, CarInstantiatePoint.transform.rotation) as GameObject;
-                PlayerPrefs.SetInt("CarSelected", 0);
+                PlayerPrefs.SetInt("CarSelected", 8);
             }
             else
             {
                 DestroyAllCars();
                 Gari = Instantiate(SpecialCars[0], CarInstantiatePoint.transform.position, CarInstantiatePoint.transform.rotation) as GameObject;
-                PlayerPrefs.SetInt("CarSelected", 0);
+                PlayerPrefs.SetInt("CarSelected", 8);
             }
         }
         else if (!heavyBtn.interactable)
@@ -1178,13 +1185,13 @@ public class MenuScript : MonoBehaviour
             {
                 DestroyAllCars();
                 Gari = Instantiate(HeavyCars[0], CarInstantiatePoint.transform.position, CarInstantiatePoint.transform.rotation) as GameObject;
-                PlayerPrefs.SetInt("CarSelected", 19);
+                PlayerPrefs.SetInt("CarSelected", 21);
             }
             else
             {
                 DestroyAllCars();
                 Gari = Instantiate(HeavyCars[0], CarInstantiatePoint.transform.position, CarInstantiatePoint.transform.rotation) as GameObject;
-                PlayerPrefs.SetInt("CarSelected", 20);
+                PlayerPrefs.SetInt("CarSelected", 21);
             }
         }
     }

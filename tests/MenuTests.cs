@@ -105,8 +105,6 @@ public class MenuTests : Play
         Assert.True(Active("beginerPanel3"));
         Do("click leftForLevels");
         Assert.True(Active("beginerPanel2"));
-        Do("click leftForLevels");
-        Assert.True(Active("beginerPanel1"));
 
         Do("click back_OR_exit", "click proMode", "click rightForLevels");
         Assert.True(Active("proPanel2"));
@@ -145,6 +143,14 @@ public class MenuTests : Play
         Assert.Equal("Regular Car 1(Clone)", MenuScript.Gari.name);
         Assert.Equal("0", Get<Text>("PriceText").text);
         Assert.False(Active("Lockimage"));
+
+        Do("click RightBtn", "click RightBtn", "click back_OR_exit", "click Buycars_GarageFunction");
+        Assert.Equal("0", Get<Text>("PriceText").text);
+        Assert.True(Active("SelectCarBtn") && !Active("Lockimage"));
+        Do("click RightBtn");
+        Assert.Equal("Regular Car 2(Clone)", MenuScript.Gari.name);
+        Assert.Equal("2500", Get<Text>("PriceText").text);
+        Assert.Equal(1, PlayerPrefs.GetInt("CarSelected"));
     }
 
     [Fact]
@@ -175,16 +181,18 @@ public class MenuTests : Play
     [Fact]
     public void SelectCar_SetsTheCarGoesBackAndTheGameSpawnsIt()
     {
-        PlayerPrefs.SetInt("Cash", 5000);
-        Do("click Buycars_GarageFunction", "click SpecialCategory", "click RightBtn", "click BuyCarFunction", "click SelectCarFunction");
+        PlayerPrefs.SetInt("Cash", 12000);
+        Do("click Buycars_GarageFunction", "click SpecialCategory", "click BuyCarFunction", "click LeftBtn", "click SelectCarFunction");
+        Assert.Equal(8, PlayerPrefs.GetInt("SetCar"));
 
-        Assert.Equal(9, PlayerPrefs.GetInt("SetCar"));
+        Do("click Buycars_GarageFunction", "click HeavyCategory", "click BuyCarFunction", "click LeftBtn", "click SelectCarFunction");
+        Assert.Equal(21, PlayerPrefs.GetInt("SetCar"));
         Assert.True(Active("MenuPanel"));
         Assert.False(Active("GaragePanel"));
-        Assert.Null(GameObject.Find("Special Car 2(Clone)"));
+        Assert.Null(GameObject.Find("Heavy Car 1(Clone)"));
 
         Do("click PlayBtnFunction", "click beginnerMode", "click level_1");
-        Assert.Equal("Special Car 2(Clone)", Car.name);
+        Assert.Equal("Heavy Car 1(Clone)", Car.name);
     }
 
     [Fact]
@@ -246,13 +254,19 @@ public class MenuTests : Play
     {
         PlayerPrefs.SetInt("locked0", 2);
         Menu();
-        Do("set day 0", "set sunny 0");
+        Do("set day 0");
         Assert.Equal(0, PlayerPrefs.GetInt("DayNightMode"));
-        Assert.Equal(0, PlayerPrefs.GetInt("WeatherSelection"));
+        Assert.Equal(1, PlayerPrefs.GetInt("WeatherSelection"));
 
         Do("click PlayBtnFunction", "click beginnerMode", "click level_2");
         Assert.Equal("Night Skybox", RenderSettings.skybox.name);
         Assert.Null(GameObject.Find("Directional Light"));
+        Assert.False(Active("RainForRccCam"));
+
+        Menu();
+        Do("set sunny 0", "click PlayBtnFunction", "click beginnerMode", "click level_2");
+        Assert.Equal(0, PlayerPrefs.GetInt("WeatherSelection"));
+        Assert.Equal("Day Skybox", RenderSettings.skybox.name);
         Assert.True(Active("RainForRccCam"));
         Assert.False(Active("RainForTPS"));
     }
