@@ -222,12 +222,16 @@ namespace UnityEngine
 
         internal static void Wake(Component c)
         {
+            if (building || !c.gameObject.inScene || !c.gameObject.activeInHierarchy)
+            {
+                return;
+            }
             AudioSource audio = c as AudioSource;
-            if (audio != null && audio.playOnAwake && audio.enabled && !building && c.gameObject.inScene && c.gameObject.activeInHierarchy)
+            if (audio != null && audio.playOnAwake && audio.enabled)
             {
                 audio.Play();
             }
-            if (building || !(c is MonoBehaviour) || !c.gameObject.inScene || !c.gameObject.activeInHierarchy)
+            if (!(c is MonoBehaviour))
             {
                 return;
             }
