@@ -271,7 +271,6 @@ public static class Scenes
         g.MirrorBtnOff.SetActive(false);
         Btn("HornBtn", g.controlsPanel, g, "hornPlay");
         Btn("PauseBtn", g.controlsPanel, g, "pause_Function");
-        Btn("InfoBtn", g.controlsPanel, g, "SetTimeScale0");
         g.BcgCanvas = Obj("BcgCanvas", canvas);
         With<Image>("MoveJoystick", g.BcgCanvas);
         With<Image>("Interact", g.BcgCanvas);
@@ -281,6 +280,7 @@ public static class Scenes
         g.instructionPanel = Obj("InstructionPanel", info, false);
         With<Text>("InstructionText", g.instructionPanel);
         Btn("CrossBtn", g.instructionPanel, g, "tutorialCrossFunction");
+        Btn("InfoBtn", g.instructionPanel, g, "SetTimeScale0");
         Obj("PanelTut", canvas, true, "TutorialPanel");
         g.PanelsOfTutorial = new GameObject[6];
         for (int i = 0; i < 6; i++)

@@ -267,6 +267,9 @@ public class GameTests : Play
 
         Do("click SetTimeScale0");
         Assert.Equal(0.0001f, Time.timeScale);
+        Do("click tutorialCrossFunction", "click SetTimeScale0");
+        Assert.Equal(1, Time.timeScale);
+        Assert.False(Active("InstructionPanel"));
 
         Do("click pause_Function");
         output.GetStringBuilder().Clear();
