@@ -663,6 +663,7 @@ public class Gameplay : MonoBehaviour {
 
         PausePanel.SetActive(false);
 
+        CancelInvoke("SetTimeScale0");
         Time.timeScale = 1;
     }
 

@@ -904,7 +904,7 @@ public class MenuScript : MonoBehaviour
                 else if (counter == 2)
                 {
                     print("Set Price");
-                    priceText.text = "750000".ToString();
+                    priceText.text = "75000".ToString();
                 }
                 else if (counter == 3)
                 {
@@ -1146,7 +1146,7 @@ public class MenuScript : MonoBehaviour
             else if (counter == 2)
             {
                 print("Set Price");
-                priceText.text = "750000".ToString();
+                priceText.text = "75000".ToString();
             }
             else if (counter == 3)
             {
@@ -1206,11 +1206,11 @@ public class MenuScript : MonoBehaviour
         PlayerPrefs.SetInt("CarSelected", 8);
         carNum = 0;
         specialCarNum = 0;
-        PlayerPrefs.SetInt(SpecialCars[specialCarNum].name, 0);
+        PlayerPrefs.SetInt(SpecialCars[specialCarNum].name, 1);
 
-        selectCarBtn.transform.gameObject.SetActive(false);
-        buyCarBtn.transform.gameObject.SetActive(true);
-        Lockimage.SetActive(true);
+        selectCarBtn.transform.gameObject.SetActive(true);
+        buyCarBtn.transform.gameObject.SetActive(false);
+        Lockimage.SetActive(false);
 
         priceText.text = "4000".ToString();
         counter = 0;
@@ -1248,11 +1248,11 @@ public class MenuScript : MonoBehaviour
         PlayerPrefs.SetInt("CarSelected", 21);
         carNum = 0;
         heavyCarNum = 0;
-        PlayerPrefs.SetInt(HeavyCars[heavyCarNum].name, 0);
+        PlayerPrefs.SetInt(HeavyCars[heavyCarNum].name, 1);
 
-        selectCarBtn.transform.gameObject.SetActive(false);
-        buyCarBtn.transform.gameObject.SetActive(true);
-        Lockimage.SetActive(true);
+        selectCarBtn.transform.gameObject.SetActive(true);
+        buyCarBtn.transform.gameObject.SetActive(false);
+        Lockimage.SetActive(false);
 
         priceText.text = "8000".ToString();
         counter = 0;
@@ -1417,6 +1417,8 @@ public class MenuScript : MonoBehaviour
     }
     public void level_5()
     {
+        FindObjectOfType<adsJD>().destroyBanner();
+        playClickSound();
         PlayerPrefs.SetInt("LevelID", 4);
         Application.LoadLevelAsync("Game");
         PlayerPrefs.SetInt("TutorialKey", 1);

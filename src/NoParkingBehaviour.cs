@@ -28,6 +28,7 @@ public class NoParkingBehaviour : MonoBehaviour
             print("Axis Worked");
             Player.GetComponent<Rigidbody>().isKinematic = true;
             Invoke("CallClear", 3);
+            FL = false;
         }
 
     }

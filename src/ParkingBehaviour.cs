@@ -48,6 +48,7 @@ public class ParkingBehaviour : MonoBehaviour
                 if (scroll_bar.GetComponent<Scrollbar>().value == 0.5 && gear_Box.GetComponent<RCC_UIDashboardButton>().gearDirection == 1)
                 {
                     Invoke("CallClear", 1.5f);
+                    FL = false;
 
                     GearChangerIndication.SetActive(false);
                 }
@@ -64,6 +65,7 @@ public class ParkingBehaviour : MonoBehaviour
                 if (scroll_bar.GetComponent<Scrollbar>().value == 0.5 && gear_Box.GetComponent<RCC_UIDashboardButton>().gearDirection == 1)
                 {
                     Invoke("CallClear", 3);
+                    FL = false;
 
                     GearChangerIndication.SetActive(false);
                 }

@@ -43,7 +43,7 @@ public class ParkingBehaviour1 : MonoBehaviour
             print("Player Entered");
         }
 
-        if (other.gameObject.tag == "1" && other.gameObject.tag == "2" && other.gameObject.tag == "3" && other.gameObject.tag == "4")
+        if (other.gameObject.tag == "1" || other.gameObject.tag == "2" || other.gameObject.tag == "3" || other.gameObject.tag == "4")
 
         {
             print("Ho jaaaaaaaaaaaaaa");
@@ -74,7 +74,7 @@ public class ParkingBehaviour1 : MonoBehaviour
 
             GameObject.Find("Gameplay").GetComponent<Gameplay>().clear_Function();
         }
-        else
+        else if (PlayerPrefs.GetInt("LevelID") == 1)
         {
 
 
@@ -86,7 +86,7 @@ public class ParkingBehaviour1 : MonoBehaviour
 
             GameObject.Find("Gameplay").GetComponent<Gameplay>().clear_Function();
         }
-        else
+        else if (PlayerPrefs.GetInt("LevelID") == 2)
         {
             GameObject.Find("Gameplay").GetComponent<Gameplay>().fail_Function();
         }
@@ -96,7 +96,7 @@ public class ParkingBehaviour1 : MonoBehaviour
 
 
         }
-        else
+        else if (PlayerPrefs.GetInt("LevelID") == 3)
         {
             GameObject.Find("Gameplay").GetComponent<Gameplay>().fail_Function();
         }
@@ -105,7 +105,7 @@ public class ParkingBehaviour1 : MonoBehaviour
 
             GameObject.Find("Gameplay").GetComponent<Gameplay>().clear_Function();
         }
-        else
+        else if (PlayerPrefs.GetInt("LevelID") == 4)
         {
             GameObject.Find("Gameplay").GetComponent<Gameplay>().fail_Function();
         }
@@ -114,7 +114,7 @@ public class ParkingBehaviour1 : MonoBehaviour
 
             GameObject.Find("Gameplay").GetComponent<Gameplay>().clear_Function();
         }
-        else
+        else if (PlayerPrefs.GetInt("LevelID") == 5)
         {
             GameObject.Find("Gameplay").GetComponent<Gameplay>().fail_Function();
         }
@@ -124,7 +124,7 @@ public class ParkingBehaviour1 : MonoBehaviour
 
             GameObject.Find("Gameplay").GetComponent<Gameplay>().clear_Function();
         }
-        else
+        else if (PlayerPrefs.GetInt("LevelID") == 6)
         {
             GameObject.Find("Gameplay").GetComponent<Gameplay>().fail_Function();
 
@@ -134,7 +134,7 @@ public class ParkingBehaviour1 : MonoBehaviour
 
             GameObject.Find("Gameplay").GetComponent<Gameplay>().clear_Function();
         }
-        else
+        else if (PlayerPrefs.GetInt("LevelID") == 7)
         {
             GameObject.Find("Gameplay").GetComponent<Gameplay>().fail_Function();
         }
@@ -144,7 +144,7 @@ public class ParkingBehaviour1 : MonoBehaviour
 
             GameObject.Find("Gameplay").GetComponent<Gameplay>().clear_Function();
         }
-        else
+        else if (PlayerPrefs.GetInt("LevelID") == 9)
         {
             GameObject.Find("Gameplay").GetComponent<Gameplay>().fail_Function();
         }
@@ -153,7 +153,7 @@ public class ParkingBehaviour1 : MonoBehaviour
 
             GameObject.Find("Gameplay").GetComponent<Gameplay>().clear_Function();
         }
-        else
+        else if (PlayerPrefs.GetInt("LevelID") == 14)
         {
             GameObject.Find("Gameplay").GetComponent<Gameplay>().fail_Function();
         }
@@ -162,7 +162,7 @@ public class ParkingBehaviour1 : MonoBehaviour
 
             GameObject.Find("Gameplay").GetComponent<Gameplay>().clear_Function();
         }
-        else
+        else if (PlayerPrefs.GetInt("LevelID") == 20)
         {
             GameObject.Find("Gameplay").GetComponent<Gameplay>().fail_Function();
         }
@@ -171,7 +171,7 @@ public class ParkingBehaviour1 : MonoBehaviour
 
             GameObject.Find("Gameplay").GetComponent<Gameplay>().clear_Function();
         }
-        else
+        else if (PlayerPrefs.GetInt("LevelID") == 21)
         {
             GameObject.Find("Gameplay").GetComponent<Gameplay>().fail_Function();
         }
@@ -180,7 +180,7 @@ public class ParkingBehaviour1 : MonoBehaviour
 
             GameObject.Find("Gameplay").GetComponent<Gameplay>().clear_Function();
         }
-        else
+        else if (PlayerPrefs.GetInt("LevelID") == 22)
         {
             GameObject.Find("Gameplay").GetComponent<Gameplay>().fail_Function();
         }
@@ -189,7 +189,7 @@ public class ParkingBehaviour1 : MonoBehaviour
 
             GameObject.Find("Gameplay").GetComponent<Gameplay>().clear_Function();
         }
-        else
+        else if (PlayerPrefs.GetInt("LevelID") == 23)
         {
             GameObject.Find("Gameplay").GetComponent<Gameplay>().fail_Function();
         }

@@ -89,19 +89,23 @@ public class PlayerController : MonoBehaviour
             }
         }
 
-        // Level 11 only. Each frame above 45 km/h schedules one Speed_Exceeded call a second later
-        // and bumps Gameplay.count. So speedCount reaches 3 one second after the third such frame.
+        // Level 11 only. Each time the speed goes above 45 km/h, one Speed_Exceeded call is
+        // scheduled a second later and Gameplay.count is bumped. So speedCount reaches 3 one second
+        // after the third time.
         if (PlayerPrefs.GetInt("LevelID") == 11)
         {
             if (dashboardInputs.KMH > 45f)
             {
-                speed_exceeded = true;
-                if (speed_exceeded)
+                if (!speed_exceeded)
                 {
                     Invoke("Speed_Exceeded", 1f);
-                    speed_exceeded = false;
+                    speed_exceeded = true;
                     Gameplay.count++;
                 }
+            }
+            else
+            {
+                speed_exceeded = false;
             }
         }
 
@@ -522,7 +526,10 @@ public class PlayerController : MonoBehaviour
             // measured from entry.
             startTime += Time.deltaTime;
             print("start time is " + startTime);
-            GameObject.Find("AmbulanceSiren").GetComponent<AudioSource>().Play();
+            if (!GameObject.Find("AmbulanceSiren").GetComponent<AudioSource>().isPlaying)
+            {
+                GameObject.Find("AmbulanceSiren").GetComponent<AudioSource>().Play();
+            }
             if (startTime >= 11f)
             {
                 print("time more than 15s ");
@@ -552,7 +559,7 @@ public class PlayerController : MonoBehaviour
     }
 
     /// <summary>
-    /// Called by Invoke from Update, one second after each frame over the limit.
+    /// Called by Invoke from Update, one second after each time over the limit.
     /// </summary>
     void Speed_Exceeded()
     {

@@ -28,13 +28,13 @@ public class CarTests : Play
     }
 
     [Fact]
-    public void Level11_ThreeFramesAbove45FailTheLevel()
+    public void Level11_ThreeTimesAbove45FailTheLevel()
     {
         Level(11);
-        Do("speed 46", "speed 45", "wait 1.5");
+        Do("speed 46", "speed 47", "speed 46", "speed 45", "wait 1.5");
         Assert.False(Active("FailedPanel"));
 
-        Do("speed 46", "speed 46", "speed 0", "wait 1.1");
+        Do("speed 46", "speed 45", "speed 46", "speed 0", "wait 1.1");
         Assert.True(Active("FailedPanel"));
     }
 

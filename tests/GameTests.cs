@@ -15,6 +15,7 @@ public class GameTests : Play
         Assert.False(Active("FailedPanel"));
         Do("wait 0.2");
         Assert.True(Active("FailedPanel"));
+        Assert.DoesNotContain("more) Axis Worked", output.ToString());
     }
 
     [Fact]
@@ -202,6 +203,9 @@ public class GameTests : Play
         Do("click resume_Function");
         Assert.False(Active("PausePanel"));
         Assert.True(Active("ControlsPanel"));
+        Assert.Equal(1, Time.timeScale);
+
+        Do("click pause_Function", "wait 0.5", "click resume_Function", "wait 1");
         Assert.Equal(1, Time.timeScale);
     }
 

@@ -14,6 +14,7 @@ public class LevelObjectTests : Play
         Do("wait 0.2");
         Assert.True(Active("ClearPanel"));
         Assert.Equal(2, PlayerPrefs.GetInt("locked2"));
+        Assert.DoesNotContain("more) Cleared/Failed", output.ToString());
     }
 
     [Fact]
@@ -108,5 +109,10 @@ public class LevelObjectTests : Play
         Level(1);
         Do("touch parking spot 1");
         Assert.Contains("Player Entered", output.ToString());
+        Assert.False(Active("ClearPanel"));
+
+        new GameObject("Corner") { tag = "1" }.AddComponent<BoxCollider>();
+        Do("touch parking spot 1 Corner");
+        Assert.True(Active("ClearPanel"));
     }
 }

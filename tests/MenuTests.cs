@@ -130,12 +130,16 @@ public class MenuTests : Play
         Assert.Equal("Special Car 1(Clone)", MenuScript.Gari.name);
         Assert.Equal("4000", Get<Text>("PriceText").text);
         Assert.Equal(8, PlayerPrefs.GetInt("CarSelected"));
+        Assert.Equal(1, PlayerPrefs.GetInt("Special Car 1"));
+        Assert.True(Active("SelectCarBtn") && !Active("BuyCarBtn") && !Active("Lockimage"));
 
         Do("click HeavyCategory", "click RightBtn");
         Assert.Equal("Heavy Car 2(Clone)", MenuScript.Gari.name);
         Assert.Equal("10000", Get<Text>("PriceText").text);
         Assert.Equal(22, PlayerPrefs.GetInt("CarSelected"));
-        Do("click LeftBtn");
+        Do("click RightBtn");
+        Assert.Equal("75000", Get<Text>("PriceText").text);
+        Do("click LeftBtn", "click LeftBtn");
         Assert.Equal("Heavy Car 1(Clone)", MenuScript.Gari.name);
         Assert.Equal("8000", Get<Text>("PriceText").text);
 
@@ -181,11 +185,10 @@ public class MenuTests : Play
     [Fact]
     public void SelectCar_SetsTheCarGoesBackAndTheGameSpawnsIt()
     {
-        PlayerPrefs.SetInt("Cash", 12000);
-        Do("click Buycars_GarageFunction", "click SpecialCategory", "click BuyCarFunction", "click LeftBtn", "click SelectCarFunction");
+        Do("click Buycars_GarageFunction", "click SpecialCategory", "click LeftBtn", "click SelectCarFunction");
         Assert.Equal(8, PlayerPrefs.GetInt("SetCar"));
 
-        Do("click Buycars_GarageFunction", "click HeavyCategory", "click BuyCarFunction", "click LeftBtn", "click SelectCarFunction");
+        Do("click Buycars_GarageFunction", "click HeavyCategory", "click LeftBtn", "click SelectCarFunction");
         Assert.Equal(21, PlayerPrefs.GetInt("SetCar"));
         Assert.True(Active("MenuPanel"));
         Assert.False(Active("GaragePanel"));

@@ -173,6 +173,11 @@ namespace UnityEngine
             Engine.invokes.Add(new Engine.Call { target = this, method = methodName, time = Time.time + time });
         }
 
+        public void CancelInvoke(string methodName)
+        {
+            Engine.invokes.RemoveAll(i => i.target == this && i.method == methodName);
+        }
+
         public static void print(object message)
         {
             Debug.Log(message);
