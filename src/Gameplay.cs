@@ -188,7 +188,7 @@ public class Gameplay : MonoBehaviour {
     void Update()
     {
         
-        coinsText.text = string.Empty + PlayerPrefs.GetInt("Cash").ToString();
+        coinsText.text = PlayerPrefs.GetInt("Cash").ToString();
         if (PlayerPrefs.GetInt("LevelID") == 0 && enteredInVehicle == true)
         {
             controlsPanel.SetActive(true);
@@ -752,7 +752,7 @@ public class Gameplay : MonoBehaviour {
 
             GameObject.Find("_BCGEnterExitManager").SetActive(false);
 
-            instructionPanel.transform.GetChild(0).GetComponent<Text>().text = "Lets Start Driving Test for you.\n\nOn your way, you will come across different traffic signs you are suppose to follow them.\n\nOn following Signs you will get reward and be penalised on not following.".ToString();
+            instructionPanel.transform.GetChild(0).GetComponent<Text>().text = "Lets Start Driving Test for you.\n\nOn your way, you will come across different traffic signs you are suppose to follow them.\n\nOn following Signs you will get reward and be penalised on not following.";
             instructionPanel.SetActive(true);
             Levels[1].SetActive(true);
 
@@ -765,7 +765,7 @@ public class Gameplay : MonoBehaviour {
             player = Instantiate(CarsPrefabs[PlayerPrefs.GetInt("SetCar")], SpawnPoints[2].transform.position, SpawnPoints[2].transform.rotation);
 
             GameObject.Find("_BCGEnterExitManager").SetActive(false);
-            instructionPanel.transform.GetChild(0).GetComponent<Text>().text = "Welcome back.\n\nDon't drive in the 'Wrong Lane' and follow the 'Yield' sign.".ToString();
+            instructionPanel.transform.GetChild(0).GetComponent<Text>().text = "Welcome back.\n\nDon't drive in the 'Wrong Lane' and follow the 'Yield' sign.";
             instructionPanel.SetActive(true);
             Levels[2].SetActive(true);
             controlsPanel.SetActive(true);
@@ -779,7 +779,7 @@ public class Gameplay : MonoBehaviour {
             player = Instantiate(CarsPrefabs[PlayerPrefs.GetInt("SetCar")], SpawnPoints[3].transform.position, SpawnPoints[3].transform.rotation);
 
             GameObject.Find("_BCGEnterExitManager").SetActive(false);
-            instructionPanel.transform.GetChild(0).GetComponent<Text>().text = "Take a journey and follow the rules in your way.\n\nDon't 'Breach' the 'Red' signal on your way.".ToString();
+            instructionPanel.transform.GetChild(0).GetComponent<Text>().text = "Take a journey and follow the rules in your way.\n\nDon't 'Breach' the 'Red' signal on your way.";
             instructionPanel.SetActive(true);
             Levels[3].SetActive(true);
             GameObject.FindGameObjectWithTag("MainCamera").SetActive(true);
@@ -791,7 +791,7 @@ public class Gameplay : MonoBehaviour {
             player = Instantiate(CarsPrefabs[PlayerPrefs.GetInt("SetCar")], SpawnPoints[4].transform.position, SpawnPoints[4].transform.rotation);
 
             GameObject.Find("_BCGEnterExitManager").SetActive(false);
-            instructionPanel.transform.GetChild(0).GetComponent<Text>().text = "Follow the rules on your way and park the vehicle.\n\nDon't park the vehicle at 'Disabled Parking'.".ToString();
+            instructionPanel.transform.GetChild(0).GetComponent<Text>().text = "Follow the rules on your way and park the vehicle.\n\nDon't park the vehicle at 'Disabled Parking'.";
             instructionPanel.SetActive(true);
             Levels[4].SetActive(true);
             controlsPanel.SetActive(true);
@@ -805,7 +805,7 @@ public class Gameplay : MonoBehaviour {
             player = Instantiate(CarsPrefabs[PlayerPrefs.GetInt("SetCar")], SpawnPoints[5].transform.position, SpawnPoints[5].transform.rotation);
 
             GameObject.Find("_BCGEnterExitManager").SetActive(false);
-            instructionPanel.transform.GetChild(0).GetComponent<Text>().text = "Reach at the destination by following the indications arrow.\n\nRemember that 'Stay in your Lane.'".ToString();
+            instructionPanel.transform.GetChild(0).GetComponent<Text>().text = "Reach at the destination by following the indications arrow.\n\nRemember that 'Stay in your Lane.'";
             instructionPanel.SetActive(true);
             Levels[5].SetActive(true);
             GameObject.FindGameObjectWithTag("MainCamera").SetActive(true);
@@ -816,7 +816,7 @@ public class Gameplay : MonoBehaviour {
             player = Instantiate(CarsPrefabs[PlayerPrefs.GetInt("SetCar")], SpawnPoints[6].transform.position, SpawnPoints[6].transform.rotation);
 
             GameObject.Find("_BCGEnterExitManager").SetActive(false);
-            instructionPanel.transform.GetChild(0).GetComponent<Text>().text = "Let the 'Padestrians cross the road first'(if any) than proceed.".ToString();
+            instructionPanel.transform.GetChild(0).GetComponent<Text>().text = "Let the 'Padestrians cross the road first'(if any) than proceed.";
             instructionPanel.SetActive(true);
             Levels[6].SetActive(true);
             GameObject.FindGameObjectWithTag("MainCamera").SetActive(true);
@@ -828,7 +828,7 @@ public class Gameplay : MonoBehaviour {
 
             GameObject.Find("_BCGEnterExitManager").SetActive(false);
 
-            instructionPanel.transform.GetChild(0).GetComponent<Text>().text = "Stay in your Lane and drive carefully.\n\nFollow all the rules on your way.".ToString();
+            instructionPanel.transform.GetChild(0).GetComponent<Text>().text = "Stay in your Lane and drive carefully.\n\nFollow all the rules on your way.";
             instructionPanel.SetActive(true);
             Levels[7].SetActive(true);
 
@@ -841,7 +841,7 @@ public class Gameplay : MonoBehaviour {
             player = Instantiate(CarsPrefabs[PlayerPrefs.GetInt("SetCar")], SpawnPoints[8].transform.position, SpawnPoints[8].transform.rotation);
 
             GameObject.Find("_BCGEnterExitManager").SetActive(false);
-            instructionPanel.transform.GetChild(0).GetComponent<Text>().text = "It's Parallel Parking time.\n\nPark the car carefully.".ToString();
+            instructionPanel.transform.GetChild(0).GetComponent<Text>().text = "It's Parallel Parking time.\n\nPark the car carefully.";
             instructionPanel.SetActive(true);
             Levels[8].SetActive(true);
             controlsPanel.SetActive(true);
@@ -854,7 +854,7 @@ public class Gameplay : MonoBehaviour {
             player = Instantiate(CarsPrefabs[PlayerPrefs.GetInt("SetCar")], SpawnPoints[9].transform.position, SpawnPoints[9].transform.rotation);
 
             GameObject.Find("_BCGEnterExitManager").SetActive(false);
-            instructionPanel.transform.GetChild(0).GetComponent<Text>().text = "Take a drive and follow all the rules.\n\nPark accurately at the destination.".ToString();
+            instructionPanel.transform.GetChild(0).GetComponent<Text>().text = "Take a drive and follow all the rules.\n\nPark accurately at the destination.";
             instructionPanel.SetActive(true);
             Levels[9].SetActive(true);
 
@@ -866,7 +866,7 @@ public class Gameplay : MonoBehaviour {
             player = Instantiate(CarsPrefabs[PlayerPrefs.GetInt("SetCar")], SpawnPoints[10].transform.position, SpawnPoints[10].transform.rotation);
 
             GameObject.Find("_BCGEnterExitManager").SetActive(false);
-            instructionPanel.transform.GetChild(0).GetComponent<Text>().text = "Don't go where road is closed.\n\nFollow the diversion route.".ToString();
+            instructionPanel.transform.GetChild(0).GetComponent<Text>().text = "Don't go where road is closed.\n\nFollow the diversion route.";
             instructionPanel.SetActive(true);
             Levels[10].SetActive(true);
             GameObject.FindGameObjectWithTag("MainCamera").SetActive(true);
@@ -877,7 +877,7 @@ public class Gameplay : MonoBehaviour {
             player = Instantiate(CarsPrefabs[PlayerPrefs.GetInt("SetCar")], SpawnPoints[11].transform.position, SpawnPoints[11].transform.rotation);
 
             GameObject.Find("_BCGEnterExitManager").SetActive(false);
-            instructionPanel.transform.GetChild(0).GetComponent<Text>().text = "Its time to check your 'Speed'\n\nDon't go too fast.\n\nReduce speed according to road signs.".ToString();
+            instructionPanel.transform.GetChild(0).GetComponent<Text>().text = "Its time to check your 'Speed'\n\nDon't go too fast.\n\nReduce speed according to road signs.";
 
             instructionPanel.SetActive(true);
             Levels[11].SetActive(true);
@@ -889,7 +889,7 @@ public class Gameplay : MonoBehaviour {
             player = Instantiate(CarsPrefabs[PlayerPrefs.GetInt("SetCar")], SpawnPoints[12].transform.position, SpawnPoints[12].transform.rotation);
             
             GameObject.Find("_BCGEnterExitManager").SetActive(false);
-            instructionPanel.transform.GetChild(0).GetComponent<Text>().text = "Its 'L-Driving' test\n\nDrive through L and park the car without hitting.".ToString();
+            instructionPanel.transform.GetChild(0).GetComponent<Text>().text = "Its 'L-Driving' test\n\nDrive through L and park the car without hitting.";
 
             instructionPanel.SetActive(true);
             Levels[12].SetActive(true);
@@ -901,7 +901,7 @@ public class Gameplay : MonoBehaviour {
             player = Instantiate(CarsPrefabs[PlayerPrefs.GetInt("SetCar")], SpawnPoints[13].transform.position, SpawnPoints[13].transform.rotation);
 
             GameObject.Find("_BCGEnterExitManager").SetActive(false);
-            instructionPanel.transform.GetChild(0).GetComponent<Text>().text = "Normal driving skills test.\n\nFollow complete rules".ToString();
+            instructionPanel.transform.GetChild(0).GetComponent<Text>().text = "Normal driving skills test.\n\nFollow complete rules";
             instructionPanel.SetActive(true);
             Levels[13].SetActive(true);
             GameObject.FindGameObjectWithTag("MainCamera").SetActive(true);
@@ -912,7 +912,7 @@ public class Gameplay : MonoBehaviour {
             player = Instantiate(CarsPrefabs[PlayerPrefs.GetInt("SetCar")], SpawnPoints[14].transform.position, SpawnPoints[14].transform.rotation);
 
             GameObject.Find("_BCGEnterExitManager").SetActive(false);
-            instructionPanel.transform.GetChild(0).GetComponent<Text>().text = "This is the Test of your skills before careful things are getting hard.\n\nFollow all the rules.".ToString();
+            instructionPanel.transform.GetChild(0).GetComponent<Text>().text = "This is the Test of your skills before careful things are getting hard.\n\nFollow all the rules.";
             instructionPanel.SetActive(true);
             Levels[14].SetActive(true);
             GameObject.FindGameObjectWithTag("MainCamera").SetActive(true);
@@ -923,7 +923,7 @@ public class Gameplay : MonoBehaviour {
             player = Instantiate(CarsPrefabs[PlayerPrefs.GetInt("SetCar")], SpawnPoints[15].transform.position, SpawnPoints[15].transform.rotation);
 
             GameObject.Find("_BCGEnterExitManager").SetActive(false);
-            instructionPanel.transform.GetChild(0).GetComponent<Text>().text = "Take a journey and follow the rules in your way.\n\nDon't 'Breach' the 'Red' signal on your way.".ToString();
+            instructionPanel.transform.GetChild(0).GetComponent<Text>().text = "Take a journey and follow the rules in your way.\n\nDon't 'Breach' the 'Red' signal on your way.";
             instructionPanel.SetActive(true);
             Levels[15].SetActive(true);
             GameObject.FindGameObjectWithTag("MainCamera").SetActive(true);
@@ -934,7 +934,7 @@ public class Gameplay : MonoBehaviour {
             player = Instantiate(CarsPrefabs[PlayerPrefs.GetInt("SetCar")], SpawnPoints[16].transform.position, SpawnPoints[16].transform.rotation);
 
             GameObject.Find("_BCGEnterExitManager").SetActive(false);
-            instructionPanel.transform.GetChild(0).GetComponent<Text>().text = "'S-Drive' test\n\nDrive in 'S-Direction' and park at the end without damaging your car.".ToString();
+            instructionPanel.transform.GetChild(0).GetComponent<Text>().text = "'S-Drive' test\n\nDrive in 'S-Direction' and park at the end without damaging your car.";
             instructionPanel.SetActive(true);
             Levels[16].SetActive(true);
             GameObject.FindGameObjectWithTag("MainCamera").SetActive(true);
@@ -945,7 +945,7 @@ public class Gameplay : MonoBehaviour {
             player = Instantiate(CarsPrefabs[PlayerPrefs.GetInt("SetCar")], SpawnPoints[17].transform.position, SpawnPoints[17].transform.rotation);
 
             GameObject.Find("_BCGEnterExitManager").SetActive(false);
-            instructionPanel.transform.GetChild(0).GetComponent<Text>().text = "Reverse drive in 'L-Shape' without hitting car.".ToString();
+            instructionPanel.transform.GetChild(0).GetComponent<Text>().text = "Reverse drive in 'L-Shape' without hitting car.";
             instructionPanel.SetActive(true);
             Levels[17].SetActive(true);
             GameObject.FindGameObjectWithTag("MainCamera").SetActive(true);
@@ -956,7 +956,7 @@ public class Gameplay : MonoBehaviour {
             player = Instantiate(CarsPrefabs[PlayerPrefs.GetInt("SetCar")], SpawnPoints[18].transform.position, SpawnPoints[18].transform.rotation);
 
             GameObject.Find("_BCGEnterExitManager").SetActive(false);
-            instructionPanel.transform.GetChild(0).GetComponent<Text>().text = "Simple drive your car to the destination.\n\nMake sure all rules should be followed.".ToString();
+            instructionPanel.transform.GetChild(0).GetComponent<Text>().text = "Simple drive your car to the destination.\n\nMake sure all rules should be followed.";
             instructionPanel.SetActive(true);
             Levels[18].SetActive(true);
             GameObject.FindGameObjectWithTag("MainCamera").SetActive(true);
@@ -968,7 +968,7 @@ public class Gameplay : MonoBehaviour {
             player = Instantiate(CarsPrefabs[PlayerPrefs.GetInt("SetCar")], SpawnPoints[19].transform.position, SpawnPoints[19].transform.rotation);
 
             GameObject.Find("_BCGEnterExitManager").SetActive(false);
-            instructionPanel.transform.GetChild(0).GetComponent<Text>().text = "It's time for Reverse Parking.\n\nBecareful and park accurately.".ToString();
+            instructionPanel.transform.GetChild(0).GetComponent<Text>().text = "It's time for Reverse Parking.\n\nBecareful and park accurately.";
             instructionPanel.SetActive(true);
             Levels[19].SetActive(true);
             GameObject.FindGameObjectWithTag("MainCamera").SetActive(true);
@@ -980,7 +980,7 @@ public class Gameplay : MonoBehaviour {
             player = Instantiate(CarsPrefabs[PlayerPrefs.GetInt("SetCar")], SpawnPoints[20].transform.position, SpawnPoints[20].transform.rotation);
 
             GameObject.Find("_BCGEnterExitManager").SetActive(false);
-            instructionPanel.transform.GetChild(0).GetComponent<Text>().text = "Take a drive and follow all the rules.\n\nPark accurately at the destination.".ToString();
+            instructionPanel.transform.GetChild(0).GetComponent<Text>().text = "Take a drive and follow all the rules.\n\nPark accurately at the destination.";
             instructionPanel.SetActive(true);
             Levels[20].SetActive(true);
             GameObject.FindGameObjectWithTag("MainCamera").SetActive(true);
@@ -992,7 +992,7 @@ public class Gameplay : MonoBehaviour {
             player = Instantiate(CarsPrefabs[PlayerPrefs.GetInt("SetCar")], SpawnPoints[21].transform.position, SpawnPoints[21].transform.rotation);
 
             GameObject.Find("_BCGEnterExitManager").SetActive(false);
-            instructionPanel.transform.GetChild(0).GetComponent<Text>().text = "Reverse Drive in S-Shape and park safely.".ToString();
+            instructionPanel.transform.GetChild(0).GetComponent<Text>().text = "Reverse Drive in S-Shape and park safely.";
             instructionPanel.SetActive(true);
             Levels[21].SetActive(true);
             GameObject.FindGameObjectWithTag("MainCamera").SetActive(true);
@@ -1004,7 +1004,7 @@ public class Gameplay : MonoBehaviour {
             player = Instantiate(CarsPrefabs[PlayerPrefs.GetInt("SetCar")], SpawnPoints[22].transform.position, SpawnPoints[22].transform.rotation);
 
             GameObject.Find("_BCGEnterExitManager").SetActive(false);
-            instructionPanel.transform.GetChild(0).GetComponent<Text>().text = "You will come across 'Roundabouts' on your way while driving.\n\nFollow the 'Roundabouts' and other rules.".ToString();
+            instructionPanel.transform.GetChild(0).GetComponent<Text>().text = "You will come across 'Roundabouts' on your way while driving.\n\nFollow the 'Roundabouts' and other rules.";
             instructionPanel.SetActive(true);
             Levels[22].SetActive(true);
             GameObject.FindGameObjectWithTag("MainCamera").SetActive(true);
@@ -1016,7 +1016,7 @@ public class Gameplay : MonoBehaviour {
             player = Instantiate(CarsPrefabs[PlayerPrefs.GetInt("SetCar")], SpawnPoints[23].transform.position, SpawnPoints[23].transform.rotation);
 
             GameObject.Find("_BCGEnterExitManager").SetActive(false);
-            instructionPanel.transform.GetChild(0).GetComponent<Text>().text = "Find the Parking spot and park the car.\n\nDon't park at where you find 'No Parking' sign board.".ToString();
+            instructionPanel.transform.GetChild(0).GetComponent<Text>().text = "Find the Parking spot and park the car.\n\nDon't park at where you find 'No Parking' sign board.";
             instructionPanel.SetActive(true);
             Levels[23].SetActive(true);
             GameObject.FindGameObjectWithTag("MainCamera").SetActive(true);
@@ -1028,7 +1028,7 @@ public class Gameplay : MonoBehaviour {
             player = Instantiate(CarsPrefabs[PlayerPrefs.GetInt("SetCar")], SpawnPoints[24].transform.position, SpawnPoints[24].transform.rotation);
 
             GameObject.Find("_BCGEnterExitManager").SetActive(false);
-            instructionPanel.transform.GetChild(0).GetComponent<Text>().text = "Take a long drive and 'stay in your lane'.\n\nFollow all the rules.".ToString();
+            instructionPanel.transform.GetChild(0).GetComponent<Text>().text = "Take a long drive and 'stay in your lane'.\n\nFollow all the rules.";
             instructionPanel.SetActive(true);
             Levels[24].SetActive(true);
             GameObject.FindGameObjectWithTag("MainCamera").SetActive(true);
@@ -1040,7 +1040,7 @@ public class Gameplay : MonoBehaviour {
             player = Instantiate(CarsPrefabs[PlayerPrefs.GetInt("SetCar")], SpawnPoints[25].transform.position, SpawnPoints[25].transform.rotation);
 
             GameObject.Find("_BCGEnterExitManager").SetActive(false);
-            instructionPanel.transform.GetChild(0).GetComponent<Text>().text = "Maintain your speed in 'School Area.\n\nDon't exeed mentioned limit.".ToString();
+            instructionPanel.transform.GetChild(0).GetComponent<Text>().text = "Maintain your speed in 'School Area.\n\nDon't exeed mentioned limit.";
             instructionPanel.SetActive(true);
             Levels[25].SetActive(true);
             GameObject.FindGameObjectWithTag("MainCamera").SetActive(true);
@@ -1052,7 +1052,7 @@ public class Gameplay : MonoBehaviour {
             player = Instantiate(CarsPrefabs[PlayerPrefs.GetInt("SetCar")], SpawnPoints[26].transform.position, SpawnPoints[26].transform.rotation);
             Levels[26].SetActive(true);
             GameObject.Find("_BCGEnterExitManager").SetActive(false);
-            instructionPanel.transform.GetChild(0).GetComponent<Text>().text = "Don't Breach the Signals otherwise you will get caught by the police.\n\nFollow all the rules.".ToString();
+            instructionPanel.transform.GetChild(0).GetComponent<Text>().text = "Don't Breach the Signals otherwise you will get caught by the police.\n\nFollow all the rules.";
             instructionPanel.SetActive(true);
             GameObject.FindGameObjectWithTag("MainCamera").SetActive(true);
             player.AddComponent<TutorialController>();
@@ -1063,7 +1063,7 @@ public class Gameplay : MonoBehaviour {
             player = Instantiate(CarsPrefabs[PlayerPrefs.GetInt("SetCar")], SpawnPoints[27].transform.position, SpawnPoints[27].transform.rotation);
             Levels[27].SetActive(true);
             GameObject.Find("_BCGEnterExitManager").SetActive(false);
-            instructionPanel.transform.GetChild(0).GetComponent<Text>().text = "Difficult parking condition.\n\nPark car accurately without damaging your car.".ToString();
+            instructionPanel.transform.GetChild(0).GetComponent<Text>().text = "Difficult parking condition.\n\nPark car accurately without damaging your car.";
             instructionPanel.SetActive(true);
             GameObject.FindGameObjectWithTag("MainCamera").SetActive(true);
             player.AddComponent<TutorialController>();
@@ -1074,7 +1074,7 @@ public class Gameplay : MonoBehaviour {
             player = Instantiate(CarsPrefabs[PlayerPrefs.GetInt("SetCar")], SpawnPoints[28].transform.position, SpawnPoints[28].transform.rotation);
             Levels[28].SetActive(true);
             GameObject.Find("_BCGEnterExitManager").SetActive(false);
-            instructionPanel.transform.GetChild(0).GetComponent<Text>().text = "Brace yourself for another 'Test'\n\nFollow all the rules.".ToString();
+            instructionPanel.transform.GetChild(0).GetComponent<Text>().text = "Brace yourself for another 'Test'\n\nFollow all the rules.";
             instructionPanel.SetActive(true);
             GameObject.FindGameObjectWithTag("MainCamera").SetActive(true);
             player.AddComponent<TutorialController>();
@@ -1085,7 +1085,7 @@ public class Gameplay : MonoBehaviour {
             player = Instantiate(CarsPrefabs[PlayerPrefs.GetInt("SetCar")], SpawnPoints[29].transform.position, SpawnPoints[29].transform.rotation);
             Levels[29].SetActive(true);
             GameObject.Find("_BCGEnterExitManager").SetActive(false);
-            instructionPanel.transform.GetChild(0).GetComponent<Text>().text = "Simple drive and follow all the rules.".ToString();
+            instructionPanel.transform.GetChild(0).GetComponent<Text>().text = "Simple drive and follow all the rules.";
             instructionPanel.SetActive(true);
             GameObject.FindGameObjectWithTag("MainCamera").SetActive(true);
             player.AddComponent<TutorialController>();
@@ -1096,7 +1096,7 @@ public class Gameplay : MonoBehaviour {
             player = Instantiate(CarsPrefabs[PlayerPrefs.GetInt("SetCar")], SpawnPoints[30].transform.position, SpawnPoints[30].transform.rotation);
             Levels[30].SetActive(true);
             GameObject.Find("_BCGEnterExitManager").SetActive(false);
-            instructionPanel.transform.GetChild(0).GetComponent<Text>().text = "Becarefull while driving in 'Hospital Are'.\n\nMain the speed mentioned.".ToString();
+            instructionPanel.transform.GetChild(0).GetComponent<Text>().text = "Becarefull while driving in 'Hospital Are'.\n\nMain the speed mentioned.";
             instructionPanel.SetActive(true);
             GameObject.FindGameObjectWithTag("MainCamera").SetActive(true);
             player.AddComponent<TutorialController>();
@@ -1107,7 +1107,7 @@ public class Gameplay : MonoBehaviour {
             player = Instantiate(CarsPrefabs[PlayerPrefs.GetInt("SetCar")], SpawnPoints[31].transform.position, SpawnPoints[31].transform.rotation);
             Levels[31].SetActive(true);
             GameObject.Find("_BCGEnterExitManager").SetActive(false);
-            instructionPanel.transform.GetChild(0).GetComponent<Text>().text = "Careful driving test.\n\nUse indicators and follow all the rules.".ToString();
+            instructionPanel.transform.GetChild(0).GetComponent<Text>().text = "Careful driving test.\n\nUse indicators and follow all the rules.";
             instructionPanel.SetActive(true);
             GameObject.FindGameObjectWithTag("MainCamera").SetActive(true);
             player.AddComponent<TutorialController>();
@@ -1118,7 +1118,7 @@ public class Gameplay : MonoBehaviour {
             player = Instantiate(CarsPrefabs[PlayerPrefs.GetInt("SetCar")], SpawnPoints[32].transform.position, SpawnPoints[32].transform.rotation);
             Levels[32].SetActive(true);
             GameObject.Find("_BCGEnterExitManager").SetActive(false);
-            instructionPanel.transform.GetChild(0).GetComponent<Text>().text = "Don't breach the 'Traffic Signals'\n\nFollow all the traffic signs.".ToString();
+            instructionPanel.transform.GetChild(0).GetComponent<Text>().text = "Don't breach the 'Traffic Signals'\n\nFollow all the traffic signs.";
             instructionPanel.SetActive(true);
             GameObject.FindGameObjectWithTag("MainCamera").SetActive(true);
             player.AddComponent<TutorialController>();
@@ -1129,7 +1129,7 @@ public class Gameplay : MonoBehaviour {
             player = Instantiate(CarsPrefabs[PlayerPrefs.GetInt("SetCar")], SpawnPoints[33].transform.position, SpawnPoints[33].transform.rotation);
             Levels[33].SetActive(true);
             GameObject.Find("_BCGEnterExitManager").SetActive(false);
-            instructionPanel.transform.GetChild(0).GetComponent<Text>().text = "Take a long drive and 'stay in your lane'.\n\nFollow all the rules.".ToString();
+            instructionPanel.transform.GetChild(0).GetComponent<Text>().text = "Take a long drive and 'stay in your lane'.\n\nFollow all the rules.";
             instructionPanel.SetActive(true);
             GameObject.FindGameObjectWithTag("MainCamera").SetActive(true);
             player.AddComponent<TutorialController>();
@@ -1141,7 +1141,7 @@ public class Gameplay : MonoBehaviour {
             Levels[34].SetActive(true);
             player = GameObject.FindGameObjectWithTag("Player");
             GameObject.Find("_BCGEnterExitManager").SetActive(false);
-            instructionPanel.transform.GetChild(0).GetComponent<Text>().text = "".ToString();
+            instructionPanel.transform.GetChild(0).GetComponent<Text>().text = "";
             instructionPanel.SetActive(true);
             GameObject.FindGameObjectWithTag("MainCamera").SetActive(true);
             player.AddComponent<TutorialController>();
@@ -1152,7 +1152,7 @@ public class Gameplay : MonoBehaviour {
             player = Instantiate(CarsPrefabs[PlayerPrefs.GetInt("SetCar")], SpawnPoints[35].transform.position, SpawnPoints[35].transform.rotation);
             Levels[35].SetActive(true);
             GameObject.Find("_BCGEnterExitManager").SetActive(false);
-            instructionPanel.transform.GetChild(0).GetComponent<Text>().text = "Its a 'Street Drive'.\n\nFollow the complete traffic rules.".ToString();
+            instructionPanel.transform.GetChild(0).GetComponent<Text>().text = "Its a 'Street Drive'.\n\nFollow the complete traffic rules.";
             instructionPanel.SetActive(true);
             GameObject.FindGameObjectWithTag("MainCamera").SetActive(true);
             player.AddComponent<TutorialController>();
@@ -1163,7 +1163,7 @@ public class Gameplay : MonoBehaviour {
             player = Instantiate(CarsPrefabs[PlayerPrefs.GetInt("SetCar")], SpawnPoints[36].transform.position, SpawnPoints[36].transform.rotation);
             Levels[36].SetActive(true);
             GameObject.Find("_BCGEnterExitManager").SetActive(false);
-            instructionPanel.transform.GetChild(0).GetComponent<Text>().text = "Take round trip. Stay in your lane.\n\nFollow all the rules. Becarefull.".ToString();
+            instructionPanel.transform.GetChild(0).GetComponent<Text>().text = "Take round trip. Stay in your lane.\n\nFollow all the rules. Becarefull.";
             instructionPanel.SetActive(true);
             GameObject.FindGameObjectWithTag("MainCamera").SetActive(true);
             player.AddComponent<TutorialController>();
@@ -1174,7 +1174,7 @@ public class Gameplay : MonoBehaviour {
             player = Instantiate(CarsPrefabs[PlayerPrefs.GetInt("SetCar")], SpawnPoints[37].transform.position, SpawnPoints[37].transform.rotation);
             Levels[37].SetActive(true);
             GameObject.Find("_BCGEnterExitManager").SetActive(false);
-            instructionPanel.transform.GetChild(0).GetComponent<Text>().text = "Don't go where road is closed.\n\nFollow the diversion route.".ToString();
+            instructionPanel.transform.GetChild(0).GetComponent<Text>().text = "Don't go where road is closed.\n\nFollow the diversion route.";
             instructionPanel.SetActive(true);
             GameObject.FindGameObjectWithTag("MainCamera").SetActive(true);
             player.AddComponent<TutorialController>();
@@ -1185,7 +1185,7 @@ public class Gameplay : MonoBehaviour {
             player = Instantiate(CarsPrefabs[PlayerPrefs.GetInt("SetCar")], SpawnPoints[38].transform.position, SpawnPoints[38].transform.rotation);
             Levels[38].SetActive(true);
             GameObject.Find("_BCGEnterExitManager").SetActive(false);
-            instructionPanel.transform.GetChild(0).GetComponent<Text>().text = "Its time to test your driving skills.\n\nFollow complete set of rules.".ToString();
+            instructionPanel.transform.GetChild(0).GetComponent<Text>().text = "Its time to test your driving skills.\n\nFollow complete set of rules.";
             instructionPanel.SetActive(true);
             GameObject.FindGameObjectWithTag("MainCamera").SetActive(true);
             player.AddComponent<TutorialController>();
@@ -1196,7 +1196,7 @@ public class Gameplay : MonoBehaviour {
             player = Instantiate(CarsPrefabs[PlayerPrefs.GetInt("SetCar")], SpawnPoints[39].transform.position, SpawnPoints[39].transform.rotation);
             Levels[39].SetActive(true);
             GameObject.Find("_BCGEnterExitManager").SetActive(false);
-            instructionPanel.transform.GetChild(0).GetComponent<Text>().text = "It's a final test for you.\n\nFollow complete rules.\n\nIf You pass you will be issued 'License'.".ToString();
+            instructionPanel.transform.GetChild(0).GetComponent<Text>().text = "It's a final test for you.\n\nFollow complete rules.\n\nIf You pass you will be issued 'License'.";
             instructionPanel.SetActive(true);
             GameObject.FindGameObjectWithTag("MainCamera").SetActive(true);
             player.AddComponent<TutorialController>();

@@ -144,7 +144,7 @@ public class MenuScript : MonoBehaviour
 
     void Update()
     {
-        cashText.text = "" + PlayerPrefs.GetInt("Cash").ToString();
+        cashText.text = PlayerPrefs.GetInt("Cash").ToString();
         if (day.isOn) { 
             PlayerPrefs.SetInt("DayNightMode", 1);
         }
@@ -343,7 +343,7 @@ public class MenuScript : MonoBehaviour
         if (!regularBtn.interactable)
         {
 
-            int.TryParse(priceText.text.ToString(), out price);
+            int.TryParse(priceText.text, out price);
             if (price > PlayerPrefs.GetInt("Cash"))
             {
                 print("Not Enough Amount");
@@ -362,7 +362,7 @@ public class MenuScript : MonoBehaviour
         }
         else if (!specialBtn.interactable)
         {
-            int.TryParse(priceText.text.ToString(), out price);
+            int.TryParse(priceText.text, out price);
             if (price > PlayerPrefs.GetInt("Cash"))
             {
                 print("Not Enough Amount");
@@ -381,7 +381,7 @@ public class MenuScript : MonoBehaviour
         }
         else if (!heavyBtn.interactable)
         {
-            int.TryParse(priceText.text.ToString(), out price);
+            int.TryParse(priceText.text, out price);
             if (price > PlayerPrefs.GetInt("Cash"))
             {
                 print("Not Enough Amount");
@@ -631,7 +631,7 @@ public class MenuScript : MonoBehaviour
         heavyBtn.interactable = true;
         specialBtn.interactable = true;
 
-        Gari = Instantiate(RegularCars[0], CarInstantiatePoint.transform.position, CarInstantiatePoint.transform.rotation) as GameObject;
+        Gari = Instantiate(RegularCars[0], CarInstantiatePoint.transform.position, CarInstantiatePoint.transform.rotation);
         PlayerPrefs.SetInt("CarSelected", 0);
         carNum = 0;
         regularCarNum = 0;
@@ -639,7 +639,7 @@ public class MenuScript : MonoBehaviour
         selectCarBtn.transform.gameObject.SetActive(true);
         buyCarBtn.transform.gameObject.SetActive(false);
         Lockimage.SetActive(false);
-        priceText.text = "0".ToString();
+        priceText.text = "0";
         counter = 0;
         GameObject.Find("Main Camera").GetComponent<CameraRotation>().enabled = true;
 
@@ -691,7 +691,7 @@ public class MenuScript : MonoBehaviour
                 counter = counter + 1;
                 int a = ++regularCarNum;
                 DestroyAllCars();
-               Gari =  Instantiate(RegularCars[a], CarInstantiatePoint.transform.position, CarInstantiatePoint.transform.rotation) as GameObject;
+               Gari =  Instantiate(RegularCars[a], CarInstantiatePoint.transform.position, CarInstantiatePoint.transform.rotation);
                 PlayerPrefs.SetInt("CarSelected", PlayerPrefs.GetInt("CarSelected") + 1);
 
                 if (PlayerPrefs.GetInt(RegularCars[regularCarNum].name) == 0)
@@ -712,52 +712,52 @@ public class MenuScript : MonoBehaviour
                 if (counter == 0)
                 {
                     print("Set Price");
-                    priceText.text = "0".ToString();
+                    priceText.text = "0";
                 }
                 else if (counter == 1)
                 {
                     print("Set Price");
-                    priceText.text = "2500".ToString();
+                    priceText.text = "2500";
                 }
                 else if (counter == 2)
                 {
                     print("Set Price");
-                    priceText.text = "5000".ToString();
+                    priceText.text = "5000";
                 }
                 else if (counter == 3)
                 {
                     print("Set Price");
-                    priceText.text = "7500".ToString();
+                    priceText.text = "7500";
                 }
                 else if (counter == 4)
                 {
                     print("Set Price");
-                    priceText.text = "10000".ToString();
+                    priceText.text = "10000";
                 }
                 else if (counter == 5)
                 {
                     print("Set Price");
-                    priceText.text = "12500".ToString();
+                    priceText.text = "12500";
                 }
                 else if (counter == 5)
                 {
                     print("Set Price");
-                    priceText.text = "15000".ToString();
+                    priceText.text = "15000";
                 }
                 else if (counter == 6)
                 {
                     print("Set Price");
-                    priceText.text = "17500".ToString();
+                    priceText.text = "17500";
                 }
                 else if (counter == 7)
                 {
                     print("Set Price");
-                    priceText.text = "20000".ToString();
+                    priceText.text = "20000";
                 }
                 else if (counter == 8)
                 {
                     print("Set Price");
-                    priceText.text = "22500".ToString();
+                    priceText.text = "22500";
                 }
                 else if (counter == 9)
                 {
@@ -774,7 +774,7 @@ public class MenuScript : MonoBehaviour
                 counter = counter + 1;
                 int a = ++specialCarNum;
                 DestroyAllCars();
-                Gari = Instantiate(SpecialCars[a], CarInstantiatePoint.transform.position, CarInstantiatePoint.transform.rotation) as GameObject;
+                Gari = Instantiate(SpecialCars[a], CarInstantiatePoint.transform.position, CarInstantiatePoint.transform.rotation);
                 PlayerPrefs.SetInt("CarSelected", PlayerPrefs.GetInt("CarSelected") + 1);
                 if (PlayerPrefs.GetInt(SpecialCars[specialCarNum].name) == 0)
                 {
@@ -793,72 +793,72 @@ public class MenuScript : MonoBehaviour
                 if (counter == 0)
                 {
                     print("Set Price");
-                    priceText.text = "4000".ToString();
+                    priceText.text = "4000";
                 }
                 else if (counter == 1)
                 {
                     print("Set Price");
-                    priceText.text = "5000".ToString();
+                    priceText.text = "5000";
                 }
                 else if (counter == 2)
                 {
                     print("Set Price");
-                    priceText.text = "10000".ToString();
+                    priceText.text = "10000";
                 }
                 else if (counter == 3)
                 {
                     print("Set Price");
-                    priceText.text = "15000".ToString();
+                    priceText.text = "15000";
                 }
                 else if (counter == 4)
                 {
                     print("Set Price");
-                    priceText.text = "20000".ToString();
+                    priceText.text = "20000";
                 }
                 else if (counter == 5)
                 {
                     print("Set Price");
-                    priceText.text = "25000".ToString();
+                    priceText.text = "25000";
                 }
                 else if (counter == 5)
                 {
                     print("Set Price");
-                    priceText.text = "30000".ToString();
+                    priceText.text = "30000";
                 }
                 else if (counter == 6)
                 {
                     print("Set Price");
-                    priceText.text = "35000".ToString();
+                    priceText.text = "35000";
                 }
                 else if (counter == 7)
                 {
                     print("Set Price");
-                    priceText.text = "40000".ToString();
+                    priceText.text = "40000";
                 }
                 else if (counter == 8)
                 {
                     print("Set Price");
-                    priceText.text = "45000".ToString();
+                    priceText.text = "45000";
                 }
                 else if (counter == 9)
                 {
                     print("Set Price");
-                    priceText.text = "50000".ToString();
+                    priceText.text = "50000";
                 }
                 else if (counter == 10)
                 {
                     print("Set Price");
-                    priceText.text = "55000".ToString();
+                    priceText.text = "55000";
                 }
                 else if (counter == 11)
                 {
                     print("Set Price");
-                    priceText.text = "60000".ToString();
+                    priceText.text = "60000";
                 }
                 else if (counter == 12)
                 {
                     print("Set Price");
-                    priceText.text = "70000".ToString();
+                    priceText.text = "70000";
                 }
                 else if (counter == 13)
                 {
@@ -875,7 +875,7 @@ public class MenuScript : MonoBehaviour
                 counter = counter + 1;
                 int a = ++heavyCarNum;
                 DestroyAllCars();
-                Gari = Instantiate(HeavyCars[a], CarInstantiatePoint.transform.position, CarInstantiatePoint.transform.rotation) as GameObject;
+                Gari = Instantiate(HeavyCars[a], CarInstantiatePoint.transform.position, CarInstantiatePoint.transform.rotation);
                 PlayerPrefs.SetInt("CarSelected", PlayerPrefs.GetInt("CarSelected") + 1);
                 if (PlayerPrefs.GetInt(HeavyCars[heavyCarNum].name) == 0)
                 {
@@ -894,22 +894,22 @@ public class MenuScript : MonoBehaviour
                 if (counter == 0)
                 {
                     print("Set Price");
-                    priceText.text = "8000".ToString();
+                    priceText.text = "8000";
                 }
                 else if (counter == 1)
                 {
                     print("Set Price");
-                    priceText.text = "10000".ToString();
+                    priceText.text = "10000";
                 }
                 else if (counter == 2)
                 {
                     print("Set Price");
-                    priceText.text = "75000".ToString();
+                    priceText.text = "75000";
                 }
                 else if (counter == 3)
                 {
                     print("Set Price");
-                    priceText.text = "100000".ToString();
+                    priceText.text = "100000";
                 }
                 else if (counter == 4)
                 {
@@ -932,7 +932,7 @@ public class MenuScript : MonoBehaviour
             {
                 int a = --regularCarNum;
                 DestroyAllCars();
-                Gari = Instantiate(RegularCars[a], CarInstantiatePoint.transform.position, CarInstantiatePoint.transform.rotation) as GameObject;
+                Gari = Instantiate(RegularCars[a], CarInstantiatePoint.transform.position, CarInstantiatePoint.transform.rotation);
                 PlayerPrefs.SetInt("CarSelected", PlayerPrefs.GetInt("CarSelected") - 1);
                 if (PlayerPrefs.GetInt(RegularCars[regularCarNum].name) == 0)
                 {
@@ -952,65 +952,65 @@ public class MenuScript : MonoBehaviour
             else if (regularCarNum == 0)
             {
                 DestroyAllCars();
-                Gari = Instantiate(RegularCars[0], CarInstantiatePoint.transform.position, CarInstantiatePoint.transform.rotation) as GameObject;
+                Gari = Instantiate(RegularCars[0], CarInstantiatePoint.transform.position, CarInstantiatePoint.transform.rotation);
                 PlayerPrefs.SetInt("CarSelected", 0);
             }
             else
             {
                 DestroyAllCars();
-                Gari = Instantiate(RegularCars[0], CarInstantiatePoint.transform.position, CarInstantiatePoint.transform.rotation) as GameObject;
+                Gari = Instantiate(RegularCars[0], CarInstantiatePoint.transform.position, CarInstantiatePoint.transform.rotation);
                 PlayerPrefs.SetInt("CarSelected", 0);
             }
 
             if (counter == 0)
             {
                 print("Set Price");
-                priceText.text = "0".ToString();
+                priceText.text = "0";
             }
             else if (counter == 1)
             {
                 print("Set Price");
-                priceText.text = "2500".ToString();
+                priceText.text = "2500";
             }
             else if (counter == 2)
             {
                 print("Set Price");
-                priceText.text = "5000".ToString();
+                priceText.text = "5000";
             }
             else if (counter == 3)
             {
                 print("Set Price");
-                priceText.text = "7500".ToString();
+                priceText.text = "7500";
             }
             else if (counter == 4)
             {
                 print("Set Price");
-                priceText.text = "10000".ToString();
+                priceText.text = "10000";
             }
             else if (counter == 5)
             {
                 print("Set Price");
-                priceText.text = "12500".ToString();
+                priceText.text = "12500";
             }
             else if (counter == 5)
             {
                 print("Set Price");
-                priceText.text = "15000".ToString();
+                priceText.text = "15000";
             }
             else if (counter == 6)
             {
                 print("Set Price");
-                priceText.text = "17500".ToString();
+                priceText.text = "17500";
             }
             else if (counter == 7)
             {
                 print("Set Price");
-                priceText.text = "20000".ToString();
+                priceText.text = "20000";
             }
             else if (counter == 8)
             {
                 print("Set Price");
-                priceText.text = "22500".ToString();
+                priceText.text = "22500";
             }
             else if (counter == -1)
             {
@@ -1023,72 +1023,72 @@ public class MenuScript : MonoBehaviour
             if (counter == 0)
             {
                 print("Set Price");
-                priceText.text = "4000".ToString();
+                priceText.text = "4000";
             }
             else if (counter == 1)
             {
                 print("Set Price");
-                priceText.text = "5000".ToString();
+                priceText.text = "5000";
             }
             else if (counter == 2)
             {
                 print("Set Price");
-                priceText.text = "10000".ToString();
+                priceText.text = "10000";
             }
             else if (counter == 3)
             {
                 print("Set Price");
-                priceText.text = "15000".ToString();
+                priceText.text = "15000";
             }
             else if (counter == 4)
             {
                 print("Set Price");
-                priceText.text = "20000".ToString();
+                priceText.text = "20000";
             }
             else if (counter == 5)
             {
                 print("Set Price");
-                priceText.text = "25000".ToString();
+                priceText.text = "25000";
             }
             else if (counter == 5)
             {
                 print("Set Price");
-                priceText.text = "30000".ToString();
+                priceText.text = "30000";
             }
             else if (counter == 6)
             {
                 print("Set Price");
-                priceText.text = "35000".ToString();
+                priceText.text = "35000";
             }
             else if (counter == 7)
             {
                 print("Set Price");
-                priceText.text = "40000".ToString();
+                priceText.text = "40000";
             }
             else if (counter == 8)
             {
                 print("Set Price");
-                priceText.text = "45000".ToString();
+                priceText.text = "45000";
             }
             else if (counter == 9)
             {
                 print("Set Price");
-                priceText.text = "50000".ToString();
+                priceText.text = "50000";
             }
             else if (counter == 10)
             {
                 print("Set Price");
-                priceText.text = "55000".ToString();
+                priceText.text = "55000";
             }
             else if (counter == 11)
             {
                 print("Set Price");
-                priceText.text = "60000".ToString();
+                priceText.text = "60000";
             }
             else if (counter == 12)
             {
                 print("Set Price");
-                priceText.text = "70000".ToString();
+                priceText.text = "70000";
             }
             else if (counter == -1)
             {
@@ -1099,7 +1099,7 @@ public class MenuScript : MonoBehaviour
             {
                 int a = --specialCarNum;
                 DestroyAllCars();
-                Gari = Instantiate(SpecialCars[a], CarInstantiatePoint.transform.position, CarInstantiatePoint.transform.rotation) as GameObject;
+                Gari = Instantiate(SpecialCars[a], CarInstantiatePoint.transform.position, CarInstantiatePoint.transform.rotation);
                 PlayerPrefs.SetInt("CarSelected", PlayerPrefs.GetInt("CarSelected") - 1);
                 if (PlayerPrefs.GetInt(SpecialCars[specialCarNum].name) == 0)
                 {
@@ -1120,13 +1120,13 @@ public class MenuScript : MonoBehaviour
             else if (specialCarNum == 0)
             {
                 DestroyAllCars();
-                Gari = Instantiate(SpecialCars[0], CarInstantiatePoint.transform.position, CarInstantiatePoint.transform.rotation) as GameObject;
+                Gari = Instantiate(SpecialCars[0], CarInstantiatePoint.transform.position, CarInstantiatePoint.transform.rotation);
                 PlayerPrefs.SetInt("CarSelected", 8);
             }
             else
             {
                 DestroyAllCars();
-                Gari = Instantiate(SpecialCars[0], CarInstantiatePoint.transform.position, CarInstantiatePoint.transform.rotation) as GameObject;
+                Gari = Instantiate(SpecialCars[0], CarInstantiatePoint.transform.position, CarInstantiatePoint.transform.rotation);
                 PlayerPrefs.SetInt("CarSelected", 8);
             }
         }
@@ -1136,22 +1136,22 @@ public class MenuScript : MonoBehaviour
             if (counter == 0)
             {
                 print("Set Price");
-                priceText.text = "8000".ToString();
+                priceText.text = "8000";
             }
             else if (counter == 1)
             {
                 print("Set Price");
-                priceText.text = "10000".ToString();
+                priceText.text = "10000";
             }
             else if (counter == 2)
             {
                 print("Set Price");
-                priceText.text = "75000".ToString();
+                priceText.text = "75000";
             }
             else if (counter == 3)
             {
                 print("Set Price");
-                priceText.text = "100000".ToString();
+                priceText.text = "100000";
             }
             else if (counter == -1)
             {
@@ -1162,7 +1162,7 @@ public class MenuScript : MonoBehaviour
             {
                 int a = --heavyCarNum;
                 DestroyAllCars();
-                Gari = Instantiate(HeavyCars[a], CarInstantiatePoint.transform.position, CarInstantiatePoint.transform.rotation) as GameObject;
+                Gari = Instantiate(HeavyCars[a], CarInstantiatePoint.transform.position, CarInstantiatePoint.transform.rotation);
                 PlayerPrefs.SetInt("CarSelected", PlayerPrefs.GetInt("CarSelected") - 1);
                 if (PlayerPrefs.GetInt(HeavyCars[heavyCarNum].name) == 0)
                 {
@@ -1184,13 +1184,13 @@ public class MenuScript : MonoBehaviour
             else if (heavyCarNum == 0)
             {
                 DestroyAllCars();
-                Gari = Instantiate(HeavyCars[0], CarInstantiatePoint.transform.position, CarInstantiatePoint.transform.rotation) as GameObject;
+                Gari = Instantiate(HeavyCars[0], CarInstantiatePoint.transform.position, CarInstantiatePoint.transform.rotation);
                 PlayerPrefs.SetInt("CarSelected", 21);
             }
             else
             {
                 DestroyAllCars();
-                Gari = Instantiate(HeavyCars[0], CarInstantiatePoint.transform.position, CarInstantiatePoint.transform.rotation) as GameObject;
+                Gari = Instantiate(HeavyCars[0], CarInstantiatePoint.transform.position, CarInstantiatePoint.transform.rotation);
                 PlayerPrefs.SetInt("CarSelected", 21);
             }
         }
@@ -1202,7 +1202,7 @@ public class MenuScript : MonoBehaviour
         regularBtn.interactable = true;
         heavyBtn.interactable = true;
         DestroyAllCars();
-        Gari = Instantiate(SpecialCars[0], CarInstantiatePoint.transform.position, CarInstantiatePoint.transform.rotation) as GameObject;
+        Gari = Instantiate(SpecialCars[0], CarInstantiatePoint.transform.position, CarInstantiatePoint.transform.rotation);
         PlayerPrefs.SetInt("CarSelected", 8);
         carNum = 0;
         specialCarNum = 0;
@@ -1212,7 +1212,7 @@ public class MenuScript : MonoBehaviour
         buyCarBtn.transform.gameObject.SetActive(false);
         Lockimage.SetActive(false);
 
-        priceText.text = "4000".ToString();
+        priceText.text = "4000";
         counter = 0;
 
     }
@@ -1223,7 +1223,7 @@ public class MenuScript : MonoBehaviour
         regularBtn.interactable = false;
         heavyBtn.interactable = true;
         DestroyAllCars();
-        Gari = Instantiate(RegularCars[0], CarInstantiatePoint.transform.position, CarInstantiatePoint.transform.rotation) as GameObject;
+        Gari = Instantiate(RegularCars[0], CarInstantiatePoint.transform.position, CarInstantiatePoint.transform.rotation);
         PlayerPrefs.SetInt("CarSelected", 0);
         carNum = 0;
         regularCarNum = 0;
@@ -1234,7 +1234,7 @@ public class MenuScript : MonoBehaviour
         Lockimage.SetActive(false);
 
 
-        priceText.text = "0".ToString();
+        priceText.text = "0";
         counter = 0;
     }
     public void HeavyCategory()
@@ -1244,7 +1244,7 @@ public class MenuScript : MonoBehaviour
         regularBtn.interactable = true;
         heavyBtn.interactable = false;
         DestroyAllCars();
-        Gari = Instantiate(HeavyCars[0], CarInstantiatePoint.transform.position, CarInstantiatePoint.transform.rotation) as GameObject;
+        Gari = Instantiate(HeavyCars[0], CarInstantiatePoint.transform.position, CarInstantiatePoint.transform.rotation);
         PlayerPrefs.SetInt("CarSelected", 21);
         carNum = 0;
         heavyCarNum = 0;
@@ -1254,7 +1254,7 @@ public class MenuScript : MonoBehaviour
         buyCarBtn.transform.gameObject.SetActive(false);
         Lockimage.SetActive(false);
 
-        priceText.text = "8000".ToString();
+        priceText.text = "8000";
         counter = 0;
     }
     public void DestroyAllCars()

@@ -17,7 +17,7 @@ public class trafficsignalcheck : MonoBehaviour
 
         if (other.gameObject.tag == "Player")
         {
-            print(string.Empty + gameObject.name);
+            print(gameObject.name);
             Debug.Log("signal breached");
             NotificationController.notification_instance.showNotification("wrongblinker");
 
