@@ -689,9 +689,9 @@ public class MenuScript : MonoBehaviour
             if (regularCarNum < (RegularCars.Length - 1))
             {
                 counter = counter + 1;
-                int a = ++regularCarNum;
+                regularCarNum++;
                 DestroyAllCars();
-               Gari =  Instantiate(RegularCars[a], CarInstantiatePoint.transform.position, CarInstantiatePoint.transform.rotation);
+               Gari =  Instantiate(RegularCars[regularCarNum], CarInstantiatePoint.transform.position, CarInstantiatePoint.transform.rotation);
                 PlayerPrefs.SetInt("CarSelected", PlayerPrefs.GetInt("CarSelected") + 1);
 
                 if (PlayerPrefs.GetInt(RegularCars[regularCarNum].name) == 0)
@@ -772,9 +772,9 @@ public class MenuScript : MonoBehaviour
             if (specialCarNum < (SpecialCars.Length - 1))
             {
                 counter = counter + 1;
-                int a = ++specialCarNum;
+                specialCarNum++;
                 DestroyAllCars();
-                Gari = Instantiate(SpecialCars[a], CarInstantiatePoint.transform.position, CarInstantiatePoint.transform.rotation);
+                Gari = Instantiate(SpecialCars[specialCarNum], CarInstantiatePoint.transform.position, CarInstantiatePoint.transform.rotation);
                 PlayerPrefs.SetInt("CarSelected", PlayerPrefs.GetInt("CarSelected") + 1);
                 if (PlayerPrefs.GetInt(SpecialCars[specialCarNum].name) == 0)
                 {
@@ -873,9 +873,9 @@ public class MenuScript : MonoBehaviour
             if (heavyCarNum < (HeavyCars.Length - 1))
             {
                 counter = counter + 1;
-                int a = ++heavyCarNum;
+                heavyCarNum++;
                 DestroyAllCars();
-                Gari = Instantiate(HeavyCars[a], CarInstantiatePoint.transform.position, CarInstantiatePoint.transform.rotation);
+                Gari = Instantiate(HeavyCars[heavyCarNum], CarInstantiatePoint.transform.position, CarInstantiatePoint.transform.rotation);
                 PlayerPrefs.SetInt("CarSelected", PlayerPrefs.GetInt("CarSelected") + 1);
                 if (PlayerPrefs.GetInt(HeavyCars[heavyCarNum].name) == 0)
                 {
@@ -930,9 +930,9 @@ public class MenuScript : MonoBehaviour
             print("Inside regular interactable false");
             if (regularCarNum > 0)
             {
-                int a = --regularCarNum;
+                regularCarNum--;
                 DestroyAllCars();
-                Gari = Instantiate(RegularCars[a], CarInstantiatePoint.transform.position, CarInstantiatePoint.transform.rotation);
+                Gari = Instantiate(RegularCars[regularCarNum], CarInstantiatePoint.transform.position, CarInstantiatePoint.transform.rotation);
                 PlayerPrefs.SetInt("CarSelected", PlayerPrefs.GetInt("CarSelected") - 1);
                 if (PlayerPrefs.GetInt(RegularCars[regularCarNum].name) == 0)
                 {
@@ -1097,9 +1097,9 @@ public class MenuScript : MonoBehaviour
             print("Inside special interactable false");
             if (specialCarNum > 0)
             {
-                int a = --specialCarNum;
+                specialCarNum--;
                 DestroyAllCars();
-                Gari = Instantiate(SpecialCars[a], CarInstantiatePoint.transform.position, CarInstantiatePoint.transform.rotation);
+                Gari = Instantiate(SpecialCars[specialCarNum], CarInstantiatePoint.transform.position, CarInstantiatePoint.transform.rotation);
                 PlayerPrefs.SetInt("CarSelected", PlayerPrefs.GetInt("CarSelected") - 1);
                 if (PlayerPrefs.GetInt(SpecialCars[specialCarNum].name) == 0)
                 {
@@ -1160,9 +1160,9 @@ public class MenuScript : MonoBehaviour
             print("Inside special interactable false");
             if (heavyCarNum > 0)
             {
-                int a = --heavyCarNum;
+                heavyCarNum--;
                 DestroyAllCars();
-                Gari = Instantiate(HeavyCars[a], CarInstantiatePoint.transform.position, CarInstantiatePoint.transform.rotation);
+                Gari = Instantiate(HeavyCars[heavyCarNum], CarInstantiatePoint.transform.position, CarInstantiatePoint.transform.rotation);
                 PlayerPrefs.SetInt("CarSelected", PlayerPrefs.GetInt("CarSelected") - 1);
                 if (PlayerPrefs.GetInt(HeavyCars[heavyCarNum].name) == 0)
                 {
