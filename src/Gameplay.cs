@@ -144,7 +144,7 @@ public class Gameplay : MonoBehaviour {
     void Start()
     {
 
-		Screen.sleepTimeout = -1;
+		Screen.sleepTimeout = SleepTimeout.NeverSleep;
 		gearChangerForTut = false;
 		tutBool = false;
 		policeSiren = false;
