@@ -42,7 +42,7 @@ public class PlayerController : MonoBehaviour
     /// <summary>
     /// Seconds spent continuously inside "E-LaneTrig". OnTriggerExit sets it back to zero.
     /// </summary>
-    float startTime;
+    float emergencyLaneTime;
 
 
     /// <summary>
@@ -524,13 +524,13 @@ public class PlayerController : MonoBehaviour
             print("in stay ");
             // Accumulates while the car stays in the emergency lane; the 11 s threshold is
             // measured from entry.
-            startTime += Time.deltaTime;
-            print("start time is " + startTime);
+            emergencyLaneTime += Time.deltaTime;
+            print("start time is " + emergencyLaneTime);
             if (!GameObject.Find("AmbulanceSiren").GetComponent<AudioSource>().isPlaying)
             {
                 GameObject.Find("AmbulanceSiren").GetComponent<AudioSource>().Play();
             }
-            if (startTime >= 11f)
+            if (emergencyLaneTime >= 11f)
             {
                 print("time more than 15s ");
             }
@@ -544,7 +544,7 @@ public class PlayerController : MonoBehaviour
         if (other.gameObject.name.Equals("E-LaneTrig"))
         {
             // Leaving resets the timer, so the threshold must be reached in one continuous stay.
-            startTime = 0;
+            emergencyLaneTime = 0;
             GameObject.Find("AmbulanceSiren").GetComponent<AudioSource>().Stop();
         }
 
