@@ -81,7 +81,7 @@ public class MenuScript : MonoBehaviour
     public static GameObject Gari;
     private int price, carNum, counter;
     int regularCarNum = 0, specialCarNum = 0, heavyCarNum = 0;
-    int c;
+    int levelPage;
     bool park, offroad, construction;
     void Start()
     {
@@ -448,7 +448,7 @@ public class MenuScript : MonoBehaviour
             skillPanel3.SetActive(false);
             proPanel1.SetActive(true);
             proPanel2.SetActive(false);
-            c = 0;
+            levelPage = 0;
             ModeSelectionPanel.SetActive(true);
 
 
@@ -509,17 +509,17 @@ public class MenuScript : MonoBehaviour
     public void rightForLevels()
     {
         playClickSound();
-        c++;
+        levelPage++;
 
         if (BeginnerLevelsPanel.activeInHierarchy)
         {
-            if (c == 1)
+            if (levelPage == 1)
             {
                 beginerPanel1.SetActive(false);
                 beginerPanel2.SetActive(true);
                 beginerPanel3.SetActive(false);
             }
-            else if (c == 2)
+            else if (levelPage == 2)
             {
                 beginerPanel1.SetActive(false);
                 beginerPanel2.SetActive(false);
@@ -527,18 +527,18 @@ public class MenuScript : MonoBehaviour
             }
             else
             {
-                c = 2;
+                levelPage = 2;
             }
         }
         else if (SkilledLevelsPanel.activeInHierarchy)
         {
-            if (c == 1)
+            if (levelPage == 1)
             {
                 skillPanel1.SetActive(false);
                 skillPanel2.SetActive(true);
                 skillPanel3.SetActive(false);
             }
-            else if (c == 2)
+            else if (levelPage == 2)
             {
                 skillPanel1.SetActive(false);
                 skillPanel2.SetActive(false);
@@ -546,19 +546,19 @@ public class MenuScript : MonoBehaviour
             }
             else
             {
-                c = 2;
+                levelPage = 2;
             }
         }
         else
         {
-            if (c == 1)
+            if (levelPage == 1)
             {
                 proPanel1.SetActive(false);
                 proPanel2.SetActive(true);
             }
             else
             {
-                c = 1;
+                levelPage = 1;
             }
         }
     }
@@ -566,17 +566,17 @@ public class MenuScript : MonoBehaviour
     public void leftForLevels()
     {
         playClickSound();
-        c--;
+        levelPage--;
 
         if (BeginnerLevelsPanel.activeInHierarchy)
         {
-            if (c == 1)
+            if (levelPage == 1)
             {
                 beginerPanel1.SetActive(false);
                 beginerPanel2.SetActive(true);
                 beginerPanel3.SetActive(false);
             }
-            else if (c == 0)
+            else if (levelPage == 0)
             {
                 beginerPanel1.SetActive(true);
                 beginerPanel2.SetActive(false);
@@ -584,18 +584,18 @@ public class MenuScript : MonoBehaviour
             }
             else
             {
-                c = 0;
+                levelPage = 0;
             }
         }
         else if (SkilledLevelsPanel.activeInHierarchy)
         {
-            if (c == 1)
+            if (levelPage == 1)
             {
                 skillPanel1.SetActive(false);
                 skillPanel2.SetActive(true);
                 skillPanel3.SetActive(false);
             }
-            else if (c == 0)
+            else if (levelPage == 0)
             {
                 skillPanel1.SetActive(true);
                 skillPanel2.SetActive(false);
@@ -603,19 +603,19 @@ public class MenuScript : MonoBehaviour
             }
             else
             {
-                c = 0;
+                levelPage = 0;
             }
         }
         else
         {
-            if (c == 0)
+            if (levelPage == 0)
             {
                 proPanel1.SetActive(true);
                 proPanel2.SetActive(false);
             }
             else
             {
-                c = 0;
+                levelPage = 0;
             }
         }
 
