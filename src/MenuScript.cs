@@ -1755,13 +1755,13 @@ public class MenuScript : MonoBehaviour
     public void showRewardVideoAd()
     {
       
-        var options = new ShowOptions { resultCallback = HandleShowResultForSkipLevel };
+        var options = new ShowOptions { resultCallback = HandleShowResultForCoins };
         Advertisement.Show("rewardedVideo", options);
 
     }
 
 
-    void HandleShowResultForSkipLevel(ShowResult result)
+    void HandleShowResultForCoins(ShowResult result)
     {
 
         if (result == ShowResult.Finished)
