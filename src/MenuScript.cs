@@ -1338,16 +1338,16 @@ public class MenuScript : MonoBehaviour
         AndroidJavaObject Activity = unityPlayer.GetStatic<AndroidJavaObject>("currentActivity");
         AndroidJavaObject PackageManager = Activity.Call<AndroidJavaObject>("getPackageManager");
 
-        AndroidJavaObject launchIntent = PackageManager.Call<AndroidJavaObject>("getInstalledPackages", 0);
-        int size = launchIntent.Call<int>("size");
+        AndroidJavaObject installedPackages = PackageManager.Call<AndroidJavaObject>("getInstalledPackages", 0);
+        int size = installedPackages.Call<int>("size");
 
         for (int i = 0; i < size; i++)
         {
-            AndroidJavaObject javaObject = launchIntent.Call<AndroidJavaObject>("get", i);
-            string getPackage = javaObject.Get<string>("packageName");
+            AndroidJavaObject packageInfo = installedPackages.Call<AndroidJavaObject>("get", i);
+            string packageName = packageInfo.Get<string>("packageName");
 
 
-            if (getPackage.CompareTo(package) == 0)
+            if (packageName.CompareTo(package) == 0)
             {
                 return true;
             }
